@@ -1,0 +1,39 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+
+namespace AlraNix.Helper
+{
+    public static class ValidationHelper
+    {
+        public static bool IsNumeric(string pString)
+        {
+            double test;
+            bool isNumeric = double.TryParse(pString, out test);
+            return (isNumeric);
+        }
+
+        public static bool IsInRange(int pValue, int pI1, int pI2)
+        {
+            if (pI1 > pI2){ throw new ArgumentException("intervalborder 1 has to be smaller then intervalborder 2");}
+            return ((pValue <= pI2) && (pValue >= pI1));
+        }
+        public static bool IsInRange(string pValue, int pI1, int pI2)
+        {
+            if (string.IsNullOrEmpty(pValue)){throw new ArgumentNullException("pValue");}
+            if (IsNumeric(pValue)==false){ throw new ArgumentException("Value is not numeric");}
+            var number = int.Parse(pValue);
+            return IsInRange(number,pI1,pI2);
+        }
+        public static bool IsInRange(double pValue, int pI1, int pI2)
+        {
+            var number = Convert.ToInt32(pValue);
+            return IsInRange(number, pI1, pI2);
+        }
+
+        public static bool HasMaxLength(string pValue, int pMax)
+        {
+            if (pValue==null){ return false;}
+            return (pValue.Length <= pMax);
+        }
+    }
+}

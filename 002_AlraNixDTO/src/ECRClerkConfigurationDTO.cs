@@ -1,0 +1,85 @@
+using System;
+using AlraNix.Enum;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using System.Collections.Generic;
+
+namespace AlraNix.DTO
+{
+    [Table("ClerkConfiguration")]
+    public class ECRClerkConfigurationDTO : ICloneable, IEquatable<ECRClerkConfigurationDTO>
+    {
+        public ECRClerkConfigurationDTO()
+        { }
+
+        public ECRClerkConfigurationDTO(ECRClerkConfigurationDTO pConf)
+        {
+            if (pConf == null){return;}
+            ConfigurationName = pConf.ConfigurationName;
+            Clerks = new List<ClerkDTO>();
+            if (pConf.Clerks!=null)
+            {
+                foreach (ClerkDTO clerkDTO in pConf.Clerks)
+                {
+                    Clerks.Add(new ClerkDTO(clerkDTO, this));
+                }
+            }
+            DateTime = pConf.DateTime;
+            IsCurrentConfiguration = pConf.IsCurrentConfiguration;
+            ID = pConf.ID;
+        }
+
+        [Key]
+        public long ID { get; set; }
+        public DateTime? DateTime { get; set; }
+        public string ConfigurationName { get; set; }
+        public List<ClerkDTO> Clerks { get; set; }
+        [NotMapped]
+        public bool IsCurrentConfiguration { get; set; }
+
+        public override string ToString()
+        {
+            int camcount = 0;
+            if (Clerks != null)
+            {
+                camcount = Clerks.Count;
+            }
+            if (string.IsNullOrEmpty(ConfigurationName)==false)
+            {
+                return ConfigurationName + " amount " + camcount;
+            }
+            return "no name. amount " + camcount;
+        }
+
+        public override bool Equals(object pObj)
+        {
+            return Equals((ECRClerkConfigurationDTO)pObj);
+        }
+
+        public bool Equals(ECRClerkConfigurationDTO pOther)
+        {
+            if (Clerks.Count != pOther.Clerks.Count){return false;}
+            if (ConfigurationName != pOther.ConfigurationName){return false;}
+            if (DateTime != pOther.DateTime){return false;}
+            if (ID != pOther.ID){return false;}
+            if (IsCurrentConfiguration != pOther.IsCurrentConfiguration){return false;}
+            for (var i = 0; i < Clerks.Count; i++)
+            {
+                if (Clerks[i].Equals(pOther.Clerks[i])==false){return false;}
+            }
+            return true;
+        }
+
+        public object Clone()
+        {
+            var res = new ECRClerkConfigurationDTO();
+            res.Clerks = new List<ClerkDTO>();
+            foreach (var clerkDTO in Clerks)
+            {
+                clerkDTO.BelongsToConfiguration = res;
+                res.Clerks.Add((ClerkDTO)clerkDTO.Clone());
+            }
+            return res;
+        }
+    }
+}

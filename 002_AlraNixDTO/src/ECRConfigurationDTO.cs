@@ -1,0 +1,77 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace AlraNix.DTO
+{
+    [Table("CashRegisterConfiguration")]
+    public class ECRConfigurationDTO : IEquatable<ECRConfigurationDTO>
+    {
+        public ECRConfigurationDTO()
+        { }
+
+        public ECRConfigurationDTO(ECRConfigurationDTO pConf)
+        {
+            ClerkConfiguration = new ECRClerkConfigurationDTO(pConf.ClerkConfiguration);
+            DepartmentConfiguration = new ECRDepartmentConfigurationDTO(pConf.DepartmentConfiguration);
+            ConfigurationName = pConf.ConfigurationName;
+            ID = pConf.ID;
+            IsCurrentConfiguration = pConf.IsCurrentConfiguration;
+            LogoConfiguration = new ECRLogoConfigurationDTO(pConf.LogoConfiguration);
+            PLUConfiguration = new ECRPLUConfigurationDTO(pConf.PLUConfiguration);
+            SystemConfiguration = new ECRSystemConfigurationDTO(pConf.SystemConfiguration);
+        }
+
+        #region  properties
+        [Key]
+        public long ID { get; set; }
+
+        public string ConfigurationName { get; set; }
+        public long ClerkConfigurationID { get; set; }
+        [ForeignKey("ClerkConfigurationID")]
+        public ECRClerkConfigurationDTO ClerkConfiguration { get; set; }
+        public long PluConfigurationID { get; set; }
+        [ForeignKey("PluConfigurationID")]
+        public ECRPLUConfigurationDTO PLUConfiguration { get; set; }
+        public long DepartmentConfigurationID { get; set; }
+        [ForeignKey("DepartmentConfigurationID")]
+        public ECRDepartmentConfigurationDTO DepartmentConfiguration { get; set; }
+        public long SystemConfigurationID { get; set; }
+        [ForeignKey("SystemConfigurationID")]
+        public ECRSystemConfigurationDTO SystemConfiguration { get; set; }
+        public long LogoConfigurationID { get; set; }
+        [ForeignKey("LogoConfigurationID")]
+        public ECRLogoConfigurationDTO LogoConfiguration { get; set; }
+        public bool IsCurrentConfiguration { get; set; }
+        #endregion
+        #region  Overrides
+        public override bool Equals(object pObj)
+        {
+            return Equals((ECRConfigurationDTO) pObj);
+        }
+
+        public bool Equals(ECRConfigurationDTO pOther)
+        {
+            if (pOther == null){return false;}
+            if (ID != pOther.ID){return false;}
+            if (IsCurrentConfiguration != pOther.IsCurrentConfiguration){return false;}
+            if (ConfigurationName != pOther.ConfigurationName){return false;}
+            if (ClerkConfiguration.Equals(pOther.ClerkConfiguration)==false){return false;}
+            if (DepartmentConfiguration.Equals(pOther.DepartmentConfiguration) == false) { return false; }
+            if (LogoConfiguration.Equals(pOther.LogoConfiguration) == false) { return false; }
+            if (PLUConfiguration.Equals(pOther.PLUConfiguration) == false) { return false; }
+            if (SystemConfiguration.Equals(pOther.SystemConfiguration) == false) { return false; }
+            return true;
+        }
+
+        public override string ToString()
+        {
+            if (string.IsNullOrEmpty(ConfigurationName)==false)
+            {
+                return ConfigurationName;
+            }
+            return "no name config";
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace AlraNix.DTO
+{
+    [Table("DepartmentConfiguration")]
+    public class ECRDepartmentConfigurationDTO : IEquatable<ECRDepartmentConfigurationDTO>
+    {
+        #region  ctor
+        public ECRDepartmentConfigurationDTO()
+        { }
+
+        public ECRDepartmentConfigurationDTO(ECRDepartmentConfigurationDTO pOther)
+        {
+            IsCurrentConfiguration = pOther.IsCurrentConfiguration;
+            ConfigurationName = pOther.ConfigurationName;
+            Departments = new List<DepartmentDTO>();
+            ID = pOther.ID;
+            if (pOther.Departments != null)
+            {
+                foreach (DepartmentDTO departmentDTO in pOther.Departments)
+                {
+                    Departments.Add(new DepartmentDTO(departmentDTO));
+                }
+            }
+        }
+        #endregion
+        #region  properties
+        public bool IsCurrentConfiguration { get; set; }
+        [Key]
+        public long ID { get; set; }
+        public string ConfigurationName { get; set; }
+        public List<DepartmentGroupDTO> DepartmentGroups { get; set; }
+        public List<DepartmentDTO> Departments { get; set; }
+        #endregion
+        #region  equality
+        public override bool Equals(object pObj)
+        {
+            return Equals((ECRDepartmentConfigurationDTO) pObj);
+        }
+
+        public bool Equals(ECRDepartmentConfigurationDTO pOther)
+        {
+            if (ConfigurationName != pOther.ConfigurationName)
+            {
+                return false;
+            }
+            if (IsCurrentConfiguration != pOther.IsCurrentConfiguration)
+            {
+                return false;
+            }
+            if (Departments.Count != pOther.Departments.Count)
+            {
+                return false;
+            }
+            for (var i = 0; i < Departments.Count;i++ )
+            {
+                if (Departments[i].Equals(pOther.Departments[i]) == false)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+        #endregion
+        #region  overrides
+        public override string ToString()
+        {
+            int depCount = 0;
+            if (Departments != null)
+            {
+                depCount = Departments.Count;
+            }
+            if (string.IsNullOrEmpty(ConfigurationName) == false)
+            {
+                return ConfigurationName + " amount " + depCount;
+            }
+            return "no name. amount " + depCount;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+namespace ObmeTra.Service
+{
+    public abstract class AService
+    {
+        #region C-Tors
+        #endregion
+    }
+}

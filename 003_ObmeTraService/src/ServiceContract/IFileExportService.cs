@@ -1,0 +1,13 @@
+using AlraNix.DTO;
+
+namespace ObmeTra.Service.ServiceContract 
+{
+   
+ public interface IFileExportService {
+ #region methods
+
+ ExportResultDTO Export(ExportParamterDTO pParameter);
+
+ #endregion methods
+ }
+}

@@ -1,0 +1,249 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity.Infrastructure;
+using System.Data.Entity;
+using System.Linq;
+using AlraNix.DTO;
+using PriroVo.Dao.Interface;
+using AlraNix.Enum;
+using PriroVo.DataModel;
+using System.Data.Entity.Validation;
+
+namespace PriroVo.Dao
+{
+    class CategorieDao : ADao , ICategorieDao
+    {
+
+        #region Database ReadOnly
+
+        public List<CategorieDTO> AllCategoryCache { get; set; }
+
+        public List<CategorieDTO> GetAll()
+        {
+            if(this.AllCategoryCache!=null && this.AllCategoryCache.Count>1) return this.AllCategoryCache;
+
+            var result = (from items in this.Context.Categories
+                          select items).ToList();
+
+            AllCategoryCache = result;
+
+            return result;
+        }
+
+        public CategorieDTO GetRoot()
+        {
+            var result = (from iten in this.Context.Categories
+                          where iten.ID == 1
+                          select iten).FirstOrDefault();
+                          
+
+            if (result != null && result.CategoryType == CategoryType.ROOT)
+                return result;
+            else
+            {
+                return (from item in this.Context.Categories
+                        where item.CategorieTypeInt == (int)CategoryType.ROOT
+                        select item).FirstOrDefault();
+            }
+        }
+
+
+
+        #endregion
+
+        public void SwitchModel(string pFilename)
+        {
+            throw new NotImplementedException();
+        }
+
+
+        public CategorieDTO Create(AlraNix.DTO.CategorieDTO pObject)
+        {
+            CategorieDTO result = this.Context.Categories.Add(pObject);
+            this.Context.SaveChanges();
+            return result;
+        }
+
+        public List<CategorieDTO> Create(List<AlraNix.DTO.CategorieDTO> pObjects)
+        {
+            var result = new List<CategorieDTO>();
+            foreach (var item in pObjects)
+            {
+                var ladGeatoer = this.Context.Categories.Add(item);
+                result.Add(ladGeatoer);
+            }
+            this.Context.SaveChanges();
+
+            return result;
+        }
+
+        public CategorieDTO CreateUpdate(AlraNix.DTO.CategorieDTO pObject)
+        {
+            if (this.Exists(pObject))
+                return this.Update(pObject);
+            else
+                return this.Create(pObject);
+        }
+
+        public List<CategorieDTO> CreateUpdate(List<AlraNix.DTO.CategorieDTO> pObjects)
+        {
+            var result = new List<CategorieDTO>();
+            foreach (var categorieDTO in pObjects)
+            {
+                var alreadyExists = (from item in this.Context.Categories
+                                     where item.Name == categorieDTO.Name
+                                     select item).FirstOrDefault();
+                if (alreadyExists != null)
+                    throw new NotImplementedException();
+                else
+                {
+                    result.Add(this.Context.Categories.Add(categorieDTO));
+                }
+            }
+            this.Context.SaveChanges();
+
+            return result;
+            }
+
+        public CategorieDTO Get(CategorieDTO pObject)
+        {
+            throw new NotImplementedException();
+        }
+
+        public CategorieDTO GetByName(string pName)
+        {
+            var result = (from item in this.Context.Categories
+                          where item.Name == pName
+                          select item).FirstOrDefault();
+            
+            return result;
+        }
+
+        public CategorieDTO GetByID(long pID)
+        {
+            var result = (from item in this.Context.Categories
+                          where item.ID == pID
+                          select item).FirstOrDefault();
+
+            if (result == null)
+                throw new ArgumentException("Category with ID: " + pID + " not found");
+
+            return result;
+
+        }
+
+        public CategorieDTO Update(CategorieDTO pObject)
+        {
+            throw new NotImplementedException();
+        }
+
+        public List<CategorieDTO> Update(List<CategorieDTO> pObjects)
+        {
+            throw new NotImplementedException();
+        }
+
+        public void Delete(CategorieDTO pObject)
+        {
+            throw new NotImplementedException();
+        }
+
+        public bool Exists(CategorieDTO pObject)
+        {
+            var entity = (from item in this.Context.Categories
+                          where item.Name == pObject.Name
+                          select item).FirstOrDefault();
+            return (entity !=null) ? true : false;
+        }
+
+        public void DeleteAll()
+        {
+            var entities = (from items in this.Context.Categories
+                            select items);
+            foreach (var item in entities)
+            {
+                this.Context.Categories.Remove(item);
+            }
+
+
+            this.Context.SaveChanges();
+        }
+
+        public CategorieDTO GetFieldDescriptions(CategorieDTO pCategory)
+        {
+            var allDesi = (from item in this.Context.Categories
+                              where item.Name == pCategory.Name
+                              select item.DatafieldDescriptions).FirstOrDefault();
+
+            if (allDesi == null)
+                return pCategory;
+
+            foreach (var item in allDesi)
+            {
+              item.DatafieldDescription =  DaoFactory.Instance.DatafieldDescriptionDao.GetByID(item.DatafieldDescriptionID);
+            }
+            pCategory.DatafieldDescriptions = allDesi;
+
+
+
+
+
+
+            return pCategory;
+        }
+
+        public CategorieDTO LoadChildren(CategorieDTO pCat)
+        {
+            var result = (from items in this.Context.Categories
+                          where items.Parent.ID == pCat.ID
+                          select items).ToList();
+
+
+            pCat.Children = result;
+            return pCat;
+        }
+
+        public CategorieDTO GetParent(AlraNix.DTO.CategorieDTO pDataTransferObject)
+        {
+            var result = from item in this.Context.Categories
+                         select item;
+
+            foreach (var item in result)
+            {
+                if (item.Children != null)
+                {
+                    foreach (var it in item.Children)
+                    {
+                        if (it.Name == pDataTransferObject.Name)
+                        {
+                            return item;
+                        }
+                    }
+                }
+            }
+            throw new ArgumentException("Parent not found: " + pDataTransferObject);
+        }
+
+        public CategorieDTO GetP1Category(string pP1)
+        {
+            return (from item in this.Context.Categories
+                    where item.PRange.HexFrom == pP1 && item.PRange.HexUntil == pP1
+                    select item).FirstOrDefault();
+
+        }
+
+        public CategorieDTO GetCategoryByP1P2(string pP1, string pP2, Manufacturer pManufacturer)
+        {
+            var allCats = this.GetAll();
+            foreach (var item in allCats)
+            {
+                if (item.CategoryType != CategoryType.Lot)
+                    continue;
+                if (item.PRange.HexFrom == pP2 && item.Parent.PRange.HexFrom == pP1)
+                    return item;
+            }
+
+            return null;
+
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace WelnoRo.Helper
+{
+    public delegate void MediaWatcherEventHandler(object pSender, MediaEvent.DriveStatus pDriveStatus);
+}
