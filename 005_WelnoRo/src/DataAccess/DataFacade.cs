@@ -203,6 +203,11 @@ namespace WelnoRo.DataAccess
             return ServiceFactory.Instance.JournalService.FromMetaData(pJournal.FileInfo);
         }
 
+        public List<ReceiptDTO> FilterReceiptsByCategory(CategorieDTO pCategory, List<ReceiptDTO> pReceipts)
+        {
+            return ServiceFactory.Instance.FilterService.FilterReceiptsByCategory(pCategory, pReceipts);
+        }
+
         public bool CashRegisterIsConfigureable(ElectronicCashRegisterDTO pDTO)
         {
             return ServiceFactory.Instance.ECRConfigurationService.IsConfigurable(pDTO.Model);
