@@ -16,6 +16,8 @@ namespace WelnoRo {
     public class App : System.Windows.Application {
         public App()
         {
+            // log4net reads its setup from the log4net section of the program's App.config.
+            log4net.Config.XmlConfigurator.Configure();
             WriteCheck();
             var splash = new SplashScreen("MD_Logo.gif");
             splash.Show(true);

@@ -96,7 +96,7 @@ namespace WelnoRo.ViewModel.JournalViewer
 		/// <param name="pSelectedJournal">journal view model</param>
 		public void SetJournal(JournalVM pSelectedJournal)
 		{
-			if (pSelectedJournal.Receipts == null || pSelectedJournal.Receipts.Count < 1 && pSelectedJournal.FileInfo != null && !String.IsNullOrEmpty(pSelectedJournal.FileInfo.Name))
+			if ((pSelectedJournal.Receipts == null || pSelectedJournal.Receipts.Count < 1) && pSelectedJournal.FileInfo != null && !String.IsNullOrEmpty(pSelectedJournal.FileInfo.Name))
 			{
 				pSelectedJournal.LoadJournal(true);
 			}
