@@ -29,7 +29,7 @@ namespace RalriDor
                     {
                         GroupID = i,
                         Name = "Group " + i,
-                        OutputLocation = OutputLocation.EJ_Receipt,
+                        OutputLocation = OutputLocation.ReceiptPrinter,
                         ID = i
                     });
                 }
@@ -56,11 +56,11 @@ namespace RalriDor
 
                 for (int i = 1; i <= 8; i++)
                 {
-                    ClerkType type = ClerkType.ClerkWithClerkKey;
+                    ClerkType type = ClerkType.Normal;
                     string pin = "123";
                     if (i % 2 == 0)
                     {
-                        type = ClerkType.ClerkWithPinCode;
+                        type = ClerkType.Training;
                         pin = "321";
                     }
                     aResult.Configuration.ClerkConfiguration.Clerks.Add(new ClerkDTO()
@@ -108,16 +108,16 @@ namespace RalriDor
                 ECRSystemConfigurationDTO aSys = new ECRSystemConfigurationDTO();
                 aSys.ConfigurationName = "systemconfig 1";
                 aSys.CalculationModePassword = "0000";
-                aSys.ForeignCurrencyCalculationMode = CalculationMode.ON;
-                aSys.ClerkLoginEachTransaction = Compulsory.Optional;
-                aSys.ClerkSecurityCodeCompulsory = Compulsory.Optional;
+                aSys.ForeignCurrencyCalculationMode = CalculationMode.Multiple;
+                aSys.ClerkLoginEachTransaction = Compulsory.NotCompulsory;
+                aSys.ClerkSecurityCodeCompulsory = Compulsory.NotCompulsory;
                 aSys.ClerkSystemActivity = ActiveInactive.Inactive;
                 aSys.DateFormat = DateFormat.DDMMYY;
                 aSys.DatePrintActivity = ActiveInactive.Active;
-                aSys.DecimalPointPosition = DecimalPointPosition.TwoDecimals;
-                aSys.ElectronicJournalInputMode = ElectronicJournalInputMode.Full;
+                aSys.DecimalPointPosition = DecimalPointPosition.Xxx;
+                aSys.ElectronicJournalInputMode = ElectronicJournalInputMode.FullRegistration;
                 aSys.ElectronicJournalPrintMode = NormalCompressed.Compressed;
-                aSys.EuropeanRoundingMode = EuropeanRoundingMode.ON;
+                aSys.EuropeanRoundingMode = EuropeanRoundingMode.SwitzerlandRounding;
                 aSys.FooterLine1 = "Footer1";
                 aSys.FooterLine2 = "Footer2";
                 aSys.FooterLine3 = "Footer3";
@@ -150,8 +150,8 @@ namespace RalriDor
                     Rate = 2,
                     DecimalPointReturn = 1
                 };
-                aSys.ForeignCurrencyCalculationMode = CalculationMode.OFF;
-                aSys.FractionRoundingMode = FractionRoundingMode.Round;
+                aSys.ForeignCurrencyCalculationMode = CalculationMode.Devide;
+                aSys.FractionRoundingMode = FractionRoundingMode.RoundOff;
                 aSys.GtonZReportPrint = ActiveInactive.Active;
                 aSys.GraphicalHeaderPrint = ActiveInactive.Inactive;
                 aSys.HeaderLine1 = "header1";
@@ -160,10 +160,10 @@ namespace RalriDor
                 aSys.HeaderLine4 = "header4";
                 aSys.HeaderLine5 = "header5";
                 aSys.HeaderLine6 = "header6";
-                aSys.JournalActivity = JournalActivity.Journal;
+                aSys.JournalActivity = JournalActivity.Standard;
                 aSys.Language = Language.English;
-                aSys.LineDistanceMode = LineDistanceMode.Specific;
-                aSys.MemorySharing = MemorySharing.Plu;
+                aSys.LineDistanceMode = LineDistanceMode.One;
+                aSys.MemorySharing = MemorySharing.TwohundredPLU;
                 aSys.MultipleReceiptActivity = ActiveInactive.Inactive;
                 aSys.NoSalePrint = ActiveInactive.Active;
                 aSys.OpenOnNoSale = ActiveInactive.Active;
@@ -178,13 +178,13 @@ namespace RalriDor
                 aSys.Percent2Sign = PlusMinus.Minus;
                 aSys.PlusMinus1Price = 1234;
                 aSys.PlusMinus2Price = 1234;
-                aSys.PowerSaveMode = PowerSaveMode.DisplayFullBacklightKeyVoltLight;
+                aSys.PowerSaveMode = PowerSaveMode.FiveteenMinutes;
                 aSys.TotalTaxAmountPrintActivity = ActiveInactive.Active;
-                aSys.PrinterFontSize = FontSize.Small;
+                aSys.PrinterFontSize = FontSize.SmallSize;
                 aSys.RefundTotalOnZReport = ActiveInactive.Active;
                 aSys.SubtotalWhenSubtotalPressed = ActiveInactive.Active;
-                aSys.TaxCalculationMode = TaxCalculationMode.LongTermAveragingFirstThenRounding;
-                aSys.TaxDetailsPrintPosition = PrintPosition.LineSkip;
+                aSys.TaxCalculationMode = TaxCalculationMode.AddOnTax;
+                aSys.TaxDetailsPrintPosition = PrintPosition.AfterTenderAmount;
                 aSys.TaxRate1 = new TaxRateDTO()
                 {
                     Rate = 19000,
@@ -207,7 +207,7 @@ namespace RalriDor
                 };
                 aSys.TaxAmountSplitPerRatePrintActivity = ActiveInactive.Active;
                 aSys.TaxSymbolOfRideHandSideOfAmount = ActiveInactive.Active;
-                aSys.TimeFormat = TimeFormat.twelveHours;
+                aSys.TimeFormat = TimeFormat.TwelveHours;
                 aSys.TimePrintActivity = ActiveInactive.Active;
                 aSys.TotalTaxableAmountOutOfTaxPrintActivity = ActiveInactive.Active;
                 aSys.TrainingModePassword = "0000";
@@ -233,7 +233,7 @@ namespace RalriDor
 
      /// <summary>
     /// key=manufactur, value=Dictionary mit key= Devicemodel und value= pathTOFilesytem.
-    /// Mit TestDataProvider.FileDirDictionarys[Manufacturer.Sampos]["ECR-18x_c"] erhaelt man den Pfad zum Root in der TestData directory
+    /// Mit TestDataProvider.FileDirDictionarys[Manufacturer.Gallalia]["ECR-18x_c"] erhaelt man den Pfad zum Root in der TestData directory
     /// </summary>
         public static Dictionary<Manufacturer,Dictionary<string,string>> FileDirDictionarys
         {
@@ -241,10 +241,10 @@ namespace RalriDor
             {
                 Dictionary<Manufacturer, Dictionary<string, string>> aResult = new Dictionary<Manufacturer, Dictionary<string, string>>();
                 Dictionary<string, string> aSam4sCash = new Dictionary<string, string>();
-                aResult.Add(AlraNix.Enum.Manufacturer.Sam4SElektronika, aSam4sCash);
+                aResult.Add(AlraNix.Enum.Manufacturer.Obnevel, aSam4sCash);
                 Dictionary<string, string> aSamposCash = new Dictionary<string, string>();
                 aSamposCash.Add("ECR-18x_c", "TestData/Sampos/ECR-18x/3");
-                aResult.Add(AlraNix.Enum.Manufacturer.Sampos, aSamposCash);
+                aResult.Add(AlraNix.Enum.Manufacturer.Gallalia, aSamposCash);
           
                                   
                 return aResult;
@@ -269,7 +269,7 @@ namespace RalriDor
         private static void InitManufacturer()
         {
             ManufacturerDTO sam = new ManufacturerDTO();
-            sam.AsEnum = AlraNix.Enum.Manufacturer.Sampos;
+            sam.AsEnum = AlraNix.Enum.Manufacturer.Gallalia;
             sam.ID = 1;
             sam.Name = "Sampos";
             sam.ECRModels = new List<ECRModelDTO>();
@@ -277,26 +277,26 @@ namespace RalriDor
             {
                 BelongsToManufacturer = sam,
                 Name = "ECR-120",
-                ECRModelType = ECRModelType.Known
+                ECRModelType = ECRModelType.CashRegister
             };
             ECRModelDTO ecr18 = new ECRModelDTO()
             {
                 BelongsToManufacturer = sam,
                 Name = "ECR-18x",
-                ECRModelType = ECRModelType.Known
+                ECRModelType = ECRModelType.CashRegister
             };
             ECRModelDTO unknownModel = new ECRModelDTO()
             {
                 BelongsToManufacturer = sam,
                 Name = "Unknown Model",
-                ECRModelType = ECRModelType.Unknown
+                ECRModelType = ECRModelType.UnknownModel
             };
             sam.ECRModels.Add(ecr120);
             sam.ECRModels.Add(ecr18);
             sam.ECRModels.Add(unknownModel);
 
             ManufacturerDTO sam4 = new ManufacturerDTO();
-            sam4.AsEnum = AlraNix.Enum.Manufacturer.Sam4SElektronika;
+            sam4.AsEnum = AlraNix.Enum.Manufacturer.Obnevel;
             sam4.ID = 2;
             sam4.Name = "Sam4s";
             sam4.ECRModels = new List<ECRModelDTO>();
@@ -305,19 +305,19 @@ namespace RalriDor
             {
                 BelongsToManufacturer = sam4,
                 Name = "Plusbox",
-                ECRModelType = ECRModelType.Known
+                ECRModelType = ECRModelType.CashRegister
             };
             ECRModelDTO er94x = new ECRModelDTO()
             {
                 BelongsToManufacturer = sam4,
                 Name = "ER-94x",
-                ECRModelType = ECRModelType.Known
+                ECRModelType = ECRModelType.CashRegister
             };
             ECRModelDTO unknownModel1 = new ECRModelDTO()
             {
                 BelongsToManufacturer = sam4,
                 Name = "Unknown Model",
-                ECRModelType = ECRModelType.Unknown
+                ECRModelType = ECRModelType.UnknownModel
             };
             sam4.ECRModels.Add(psb);
             sam4.ECRModels.Add(er94x);
@@ -427,10 +427,10 @@ namespace RalriDor
         {
             
             ECRModelDTO aModel = new ECRModelDTO();
-            aModel.ECRModelType = ECRModelType.Known;
+            aModel.ECRModelType = ECRModelType.CashRegister;
             aModel.BelongsToManufacturer = new ManufacturerDTO();
-            aModel.BelongsToManufacturer.AsEnum = AlraNix.Enum.Manufacturer.Sampos;
-            aModel.BelongsToManufacturer.Name = AlraNix.Enum.Manufacturer.Sampos.ToString();
+            aModel.BelongsToManufacturer.AsEnum = AlraNix.Enum.Manufacturer.Gallalia;
+            aModel.BelongsToManufacturer.Name = AlraNix.Enum.Manufacturer.Gallalia.ToString();
             aModel.Name = "ECR 18x";
             mModel = aModel;
         }
@@ -818,7 +818,7 @@ namespace RalriDor
             CategorieDTO all = new CategorieDTO()
             {
                 Name = "All",
-                CategoryType = CategoryType.CashRegister,
+                CategoryType = CategoryType.RootCategory,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>()
                 {
                     new DatafieldDescriptionOrderDTO()
@@ -836,7 +836,7 @@ namespace RalriDor
             CategorieDTO receipt = new CategorieDTO()
             {
                 Name = "Receipt",
-                CategoryType = CategoryType.Receipt,
+                CategoryType = CategoryType.P1,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>(),
                 Description = "Descr1",
                 PRange = new PRangeDTO()
@@ -858,7 +858,7 @@ namespace RalriDor
             CategorieDTO tax = new CategorieDTO()
             {
                 Name = "Tax",
-                CategoryType = CategoryType.ReceiptRecords,
+                CategoryType = CategoryType.P2_Range,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>(),
                 Description = "Descr1",
                 PRange = new PRangeDTO()
@@ -879,7 +879,7 @@ namespace RalriDor
             CategorieDTO unknownRecords = new CategorieDTO()
             {
                 Name = "Unknown of all",
-                CategoryType = CategoryType.ReceiptUnknownRecords,
+                CategoryType = CategoryType.UnknownCategory,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>(),
                 Description = "Descr1",
                 PRange = new PRangeDTO()
@@ -900,7 +900,7 @@ namespace RalriDor
             CategorieDTO payment = new CategorieDTO()
             {
                 Name = "Payment",
-                CategoryType = CategoryType.ReceiptRecords,
+                CategoryType = CategoryType.P2_Range,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>()
                 {
                     new DatafieldDescriptionOrderDTO()
@@ -925,7 +925,7 @@ namespace RalriDor
             CategorieDTO plus = new CategorieDTO()
             {
                 Name = "PLU +",
-                CategoryType = CategoryType.ReceiptRecords,
+                CategoryType = CategoryType.P2_Range,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>()
                 {
                     new DatafieldDescriptionOrderDTO()
@@ -949,7 +949,7 @@ namespace RalriDor
             CategorieDTO dep = new CategorieDTO()
             {
                 Name = "Department +",
-                CategoryType = CategoryType.ReceiptRecords,
+                CategoryType = CategoryType.P2_Range,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>()
                 {
                     new DatafieldDescriptionOrderDTO()

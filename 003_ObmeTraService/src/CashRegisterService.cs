@@ -85,7 +85,7 @@ namespace ObmeTra.Service
                 {
                     Log.Info("Initfile of cashregister found");
                     result = this.ParseInitFile(pDir + "INITFILE.INI");
-                    result.Model = ServiceFactory.Instance.ManufacturerService.GetUnknownModelByManufacturer(Manufacturer.GALLALIA);
+                    result.Model = ServiceFactory.Instance.ManufacturerService.GetUnknownModelByManufacturer(Manufacturer.Gallalia);
                     try
                     {
                         result.Journals = ServiceFactory.Instance.JournalService.FromDirectory(pDir, false);                        

@@ -124,7 +124,7 @@ namespace ObmeTra.Service
             Log.Info("ServiceMethodCall. Fetching HeaderCategory");
             try
             {
-                if (pManufacturer == Manufacturer.ADVANTEC)
+                if (pManufacturer == Manufacturer.Gallalia)
                 {
                     CategorieDTO root = GetRoot();
                     return GetHeaderCategory(root);
@@ -176,7 +176,7 @@ namespace ObmeTra.Service
                     throw new ArgumentNullException("pCategorie");
                 }
                 Log.Info("Trying to determine of categorie: " + pCategorie.Name +" is unknown");
-                return pCategorie.CategoryType == CategoryType.UNKNOWN;
+                return pCategorie.CategoryType == CategoryType.UnknownCategory;
             }
             catch (Exception ex)
             {
@@ -290,7 +290,7 @@ namespace ObmeTra.Service
                 }
                 foreach (CategorieDTO CategorieDTO in pCategories)
                 {
-                    if (CategorieDTO.CategoryType == CategoryType.ROOT)
+                    if (CategorieDTO.CategoryType == CategoryType.RootCategory)
                     {
                         CategorieDTO root = SetParentReferencesOfChildren(CategorieDTO);
                         return root;
@@ -351,13 +351,13 @@ namespace ObmeTra.Service
                 List<CategorieDTO> cats = GetAll();
                 foreach (CategorieDTO categorieDto in cats)
                 {
-                    CategorieDTO result1 = SearchByP1P2Recursive(categorieDto, pP1, CategoryType.GROUP1);
+                    CategorieDTO result1 = SearchByP1P2Recursive(categorieDto, pP1, CategoryType.P1_Range);
                     if (result1 == null) return GetUnknownCategorieByKategorie(DaoFactory.Instance.CategorieDao.GetRoot());
 
-                    CategorieDTO result2 = SearchByP1P2Recursive(result1, pP1, CategoryType.GROUP2);
+                    CategorieDTO result2 = SearchByP1P2Recursive(result1, pP1, CategoryType.P1);
                     if (result2 == null) return GetUnknownCategorieByKategorie(result1);
 
-                    CategorieDTO result3 = SearchByP1P2Recursive(result2, pP2, CategoryType.HEADER);
+                    CategorieDTO result3 = SearchByP1P2Recursive(result2, pP2, CategoryType.P2_Range);
                     if (result3 == null)
                     {
                         result3 = GetHeaderCategory(result2);
@@ -396,7 +396,7 @@ namespace ObmeTra.Service
                 CategorieDTO header = null;
                 foreach (CategorieDTO child in mainNode.Children)
                 {
-                    if (child.CategoryType == CategoryType.GENERALHEADER)
+                    if (child.CategoryType == CategoryType.Header)
                     {
                         header = new CategorieDTO(child); // But we need to copy here
                         break;
@@ -500,7 +500,7 @@ namespace ObmeTra.Service
                 }
                 foreach (CategorieDTO pat2 in pCat1.Children)
                 {
-                    if (pat2.CategoryType == CategoryType.UNKNOWN)
+                    if (pat2.CategoryType == CategoryType.UnknownCategory)
                     {
                         return pat2;
                     }

@@ -151,119 +151,119 @@ namespace ObmeTra.Service
 
             var systemConfiguration = new ECRSystemConfigurationDTO();
 
-            systemConfiguration.DateFormat = BinaryHelper.GetBitOfByteArray(source, 0, 0) ? DateFormat.DMY : DateFormat.MDY;
-            systemConfiguration.TimeFormat = BinaryHelper.GetBitOfByteArray(source, 0, 1) ? TimeFormat.h24 : TimeFormat.h12;
-            systemConfiguration.JournalActivity = BinaryHelper.GetBitOfByteArray(source, 0, 2) ? JournalActivity.Off : JournalActivity.On;
-            systemConfiguration.ElectronicJournalInputMode = BinaryHelper.GetBitOfByteArray(source, 0, 3) ? ElectronicJournalInputMode.Capture : ElectronicJournalInputMode.Monitor;
+            systemConfiguration.DateFormat = BinaryHelper.GetBitOfByteArray(source, 0, 0) ? DateFormat.DDMMYY : DateFormat.MMDDYY;
+            systemConfiguration.TimeFormat = BinaryHelper.GetBitOfByteArray(source, 0, 1) ? TimeFormat.TwentyFourHours : TimeFormat.TwelveHours;
+            systemConfiguration.JournalActivity = BinaryHelper.GetBitOfByteArray(source, 0, 2) ? JournalActivity.Standard : JournalActivity.Dynamic;
+            systemConfiguration.ElectronicJournalInputMode = BinaryHelper.GetBitOfByteArray(source, 0, 3) ? ElectronicJournalInputMode.FullRegistration : ElectronicJournalInputMode.OnlySalesReceipt;
             systemConfiguration.WarningBeepFullElectronicJournalAtEnd = !BinaryHelper.GetBitOfByteArray(source, 0, 4) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.WarningBeepFullElectronicJournalAtStart = !BinaryHelper.GetBitOfByteArray(source, 0, 5) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.ClerkSystemActivity = !BinaryHelper.GetBitOfByteArray(source, 0, 6) ? ActiveInactive.Active : ActiveInactive.Inactive;
-            systemConfiguration.ClerkSecurityCodeCompulsory = BinaryHelper.GetBitOfByteArray(source, 0, 7) ? Compulsory.YesCompuls : Compulsory.NoRelease;
+            systemConfiguration.ClerkSecurityCodeCompulsory = BinaryHelper.GetBitOfByteArray(source, 0, 7) ? Compulsory.Compulsory : Compulsory.NotCompulsory;
 
-            systemConfiguration.ClerkLoginEachTransaction = BinaryHelper.GetBitOfByteArray(source, 1, 0) ? Compulsory.YesCompuls : Compulsory.NoRelease;
+            systemConfiguration.ClerkLoginEachTransaction = BinaryHelper.GetBitOfByteArray(source, 1, 0) ? Compulsory.Compulsory : Compulsory.NotCompulsory;
             systemConfiguration.ZeroPriceRegistration = BinaryHelper.GetBitOfByteArray(source, 1, 1) ? ActiveInactive.Active : ActiveInactive.Inactive;
-            systemConfiguration.ForeignCurrencyCalculationMode = BinaryHelper.GetBitOfByteArray(source, 1, 2) ? CalculationMode.Multiply : CalculationMode.Divide;
+            systemConfiguration.ForeignCurrencyCalculationMode = BinaryHelper.GetBitOfByteArray(source, 1, 2) ? CalculationMode.Multiple : CalculationMode.Devide;
             systemConfiguration.OpenOnNoSale = BinaryHelper.GetBitOfByteArray(source, 1, 3) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.ZeroSkipOnZ1Z2Report = BinaryHelper.GetBitOfByteArray(source, 1, 5) ? ActiveInactive.Active : ActiveInactive.Inactive;
 
-            systemConfiguration.PrinterFontSize = BinaryHelper.GetBitOfByteArray(source, 2, 2) ? FontSize.B : FontSize.A;
+            systemConfiguration.PrinterFontSize = BinaryHelper.GetBitOfByteArray(source, 2, 2) ? FontSize.SmallSize : FontSize.NormalSize;
             systemConfiguration.ElectronicJournalPrintMode = BinaryHelper.GetBitOfByteArray(source, 2, 3) ? NormalCompressed.Compressed : NormalCompressed.Normal;
             var DP = BinaryHelper.GetByteAsInteger(source, 4);
             if (DP == (int)PlusMinus.Plus)
             {
-                systemConfiguration.DecimalPointPosition = DecimalPointPosition.DECIMAL;
+                systemConfiguration.DecimalPointPosition = DecimalPointPosition.X;
             }
             else if (DP == (int)PlusMinus.Minus)
             {
-                systemConfiguration.DecimalPointPosition = DecimalPointPosition.DECIMAL_1;
+                systemConfiguration.DecimalPointPosition = DecimalPointPosition.Xx;
             }
             else if (DP == 2)
             {
-                systemConfiguration.DecimalPointPosition = DecimalPointPosition.CURRENCY_1;
+                systemConfiguration.DecimalPointPosition = DecimalPointPosition.Xxx;
             }
             else if (DP == 3)
             {
-                systemConfiguration.DecimalPointPosition = DecimalPointPosition.NO_DEC;
+                systemConfiguration.DecimalPointPosition = DecimalPointPosition.Xxxx;
             }
             var TC = BinaryHelper.GetByteAsInteger(source, 5);
             if (TC == 0)
             {
-                systemConfiguration.TaxCalculationMode = TaxCalculationMode.TaxExclusive;
+                systemConfiguration.TaxCalculationMode = TaxCalculationMode.None;
             }
             else if (TC == (int)PlusMinus.Minus)
             {
-                systemConfiguration.TaxCalculationMode = TaxCalculationMode.TaxExclusive;
+                systemConfiguration.TaxCalculationMode = TaxCalculationMode.AddOnTax;
             }
             else if (TC == 2)
             {
-                systemConfiguration.TaxCalculationMode = TaxCalculationMode.TaxInclusive;
+                systemConfiguration.TaxCalculationMode = TaxCalculationMode.VATCalculation;
             }
             var FR = BinaryHelper.GetByteAsInteger(source, 6);
             if (FR == 0)
             {
-                systemConfiguration.FractionRoundingMode = FractionRoundingMode.AdditionalPayable;
+                systemConfiguration.FractionRoundingMode = FractionRoundingMode.RoundDown;
             }
             else if (FR == 1)
             {
-                systemConfiguration.FractionRoundingMode = FractionRoundingMode.DecimalPointDownwards;
+                systemConfiguration.FractionRoundingMode = FractionRoundingMode.RoundOff;
             }
             else if (FR == 2)
             {
-                systemConfiguration.FractionRoundingMode = FractionRoundingMode.ElevenOrUpward;
+                systemConfiguration.FractionRoundingMode = FractionRoundingMode.RoundUp;
             }
             var ER = BinaryHelper.GetByteAsInteger(source, 7);
             if (ER == 0)
             {
-                systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.AdditionalPayable;
+                systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.NoEuropeanRounding;
             }
             else if (ER == 1)
             {
-                systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.DecimalPointDownwards;
+                systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.SwitzerlandRounding;
             }
             else if (ER == 2)
             {
-                systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.SelectableByModeKey;
+                systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.DanishRounding;
             }
             var LD = BinaryHelper.GetByteAsInteger(source, 8);
-            if (LD == (int)LineDistanceMode.Standard)
+            if (LD == (int)LineDistanceMode.ZeroFifty)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Standard;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.ZeroFifty;
             }
-            else if (LD == (int)LineDistanceMode.Narrow)
+            else if (LD == (int)LineDistanceMode.ZeroSeventyFive)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Narrow;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.ZeroSeventyFive;
             }
-            else if (LD == (int)LineDistanceMode.Wider)
+            else if (LD == (int)LineDistanceMode.One)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Wider;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.One;
             }
-            else if (LD == (int)LineDistanceMode.FullSlip)
+            else if (LD == (int)LineDistanceMode.OneTwentyFive)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.FullSlip;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.OneTwentyFive;
             }
-            else if (LD == (int)LineDistanceMode.Line1Step)
+            else if (LD == (int)LineDistanceMode.OneFivty)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Line1Step;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.OneFivty;
             }
-            else if (LD == (int)LineDistanceMode.Line2Step)
+            else if (LD == (int)LineDistanceMode.OneSeventyFive)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Line2Step;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.OneSeventyFive;
             }
-            else if (LD == (int)LineDistanceMode.Line3Step)
+            else if (LD == (int)LineDistanceMode.Two)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Line3Step;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.Two;
             }
-            else if (LD == (int)LineDistanceMode.Line4Step)
+            else if (LD == (int)LineDistanceMode.TwoTwentyFive)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Line4Step;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.TwoTwentyFive;
             }
-            else if (LD == (int)LineDistanceMode.Line5Step)
+            else if (LD == (int)LineDistanceMode.TwoFivty)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Line5Step;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.TwoFivty;
             }
-            else if (LD == (int)LineDistanceMode.Line6Step)
+            else if (LD == (int)LineDistanceMode.TwoSeventyFive)
             {
-                systemConfiguration.LineDistanceMode = LineDistanceMode.Line6Step;
+                systemConfiguration.LineDistanceMode = LineDistanceMode.TwoSeventyFive;
             }
             var L = BinaryHelper.GetByteAsInteger(source, 9);
             if (L == (int)Language.German)
@@ -275,45 +275,45 @@ namespace ObmeTra.Service
                 systemConfiguration.Language = Language.English;
             }
             var MS = BinaryHelper.GetByteAsInteger(source, 10);
-            if (MS == (int)MemorySharing.OFF)
+            if (MS == (int)MemorySharing.ZeroPLU)
             {
-                systemConfiguration.MemorySharing = MemorySharing.OFF;
+                systemConfiguration.MemorySharing = MemorySharing.ZeroPLU;
             }
-            else if (MS == (int)MemorySharing.PRG02)
+            else if (MS == (int)MemorySharing.TwohundredPLU)
             {
-                systemConfiguration.MemorySharing = MemorySharing.PRG02;
+                systemConfiguration.MemorySharing = MemorySharing.TwohundredPLU;
             }
-            else if (MS == (int)MemorySharing.PRG04)
+            else if (MS == (int)MemorySharing.FivehundredPLU)
             {
-                systemConfiguration.MemorySharing = MemorySharing.PRG04;
+                systemConfiguration.MemorySharing = MemorySharing.FivehundredPLU;
             }
-            else if (MS == (int)MemorySharing.PRG15)
+            else if (MS == (int)MemorySharing.ThousendPLU)
             {
-                systemConfiguration.MemorySharing = MemorySharing.PRG15;
+                systemConfiguration.MemorySharing = MemorySharing.ThousendPLU;
             }
             var PW = BinaryHelper.GetByteAsInteger(source, 11);
-            if (PW == (int)PowerSaveMode.OFF)
+            if (PW == (int)PowerSaveMode.Off)
             {
-                systemConfiguration.PowerSaveMode = PowerSaveMode.OFF;
+                systemConfiguration.PowerSaveMode = PowerSaveMode.Off;
             }
-            else if (PW == (int)PowerSaveMode.Standard)
+            else if (PW == (int)PowerSaveMode.FiveteenMinutes)
             {
-                systemConfiguration.PowerSaveMode = PowerSaveMode.Standard;
+                systemConfiguration.PowerSaveMode = PowerSaveMode.FiveteenMinutes;
             }
-            else if (PW == (int)PowerSaveMode.Light)
+            else if (PW == (int)PowerSaveMode.ThirtyMinutes)
             {
-                systemConfiguration.PowerSaveMode = PowerSaveMode.Light;
+                systemConfiguration.PowerSaveMode = PowerSaveMode.ThirtyMinutes;
             }
-            else if (PW == (int)PowerSaveMode.Deep)
+            else if (PW == (int)PowerSaveMode.SixtyMinutes)
             {
-                systemConfiguration.PowerSaveMode = PowerSaveMode.Deep;
+                systemConfiguration.PowerSaveMode = PowerSaveMode.SixtyMinutes;
             }
 
             systemConfiguration.DatePrintActivity = BinaryHelper.GetBitOfByteArray(source, 12, 0) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.TimePrintActivity = BinaryHelper.GetBitOfByteArray(source, 12, 1) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.SubtotalWhenSubtotalPressed = BinaryHelper.GetBitOfByteArray(source, 12, 3) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.TaxSymbolOfRideHandSideOfAmount = !BinaryHelper.GetBitOfByteArray(source, 12, 4) ? ActiveInactive.Inactive : ActiveInactive.Active;
-            systemConfiguration.TaxDetailsPrintPosition = BinaryHelper.GetBitOfByteArray(source, 12, 5) ? PrintPosition.Left : PrintPosition.Right;
+            systemConfiguration.TaxDetailsPrintPosition = BinaryHelper.GetBitOfByteArray(source, 12, 5) ? PrintPosition.BeforeTotalAmount : PrintPosition.AfterTenderAmount;
             systemConfiguration.TotalTaxAmountPrintActivity = BinaryHelper.GetBitOfByteArray(source, 12, 6) ? ActiveInactive.Inactive : ActiveInactive.Active;
             systemConfiguration.TotalTaxableAmountOutOfTaxPrintActivity = BinaryHelper.GetBitOfByteArray(source, 12, 7) ? ActiveInactive.Active : ActiveInactive.Inactive;
 
@@ -548,7 +548,7 @@ namespace ObmeTra.Service
                 }
                 else if (FromToClerkTypeRange.IsInRange(currentIndex))
                 {
-                    clerkDTO.ClerkType = decValue == 0 ? ClerkType.Clerk : ClerkType.Supervisor;
+                    clerkDTO.ClerkType = decValue == 0 ? ClerkType.Normal : ClerkType.Training;
                 }
                 else if (FromToPinRange.IsInRange(currentIndex))
                 {
@@ -645,7 +645,7 @@ namespace ObmeTra.Service
             tempInt = (int)pSystemConfiguration.Language;
             content[9] = Convert.ToByte(tempInt);
             tempInt = (int)pSystemConfiguration.MemorySharing;
-            content[10] = ConvertHelper.StringToByteArray(tempInt.ToString(), ByteEncoding.ASCII)[0];
+            content[10] = ConvertHelper.StringToByteArray(tempInt.ToString(), ByteEncoding.Number)[0];
             tempInt = (int)pSystemConfiguration.PowerSaveMode;
             content[11] = Convert.ToByte(tempInt);
 
@@ -683,34 +683,34 @@ namespace ObmeTra.Service
 
             var odd = pSystemConfiguration.TaxRate1.Rate;
             var convOdd = ConvertHelper.StringToSize(odd.ToString(), 8, "0", true);
-            var convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.ASCII);
+            var convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 16, convContent);
 
             var even = pSystemConfiguration.TaxRate2.Rate;
             convOdd = ConvertHelper.StringToSize(even.ToString(), 8, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 20, convContent);
 
             var h1 = pSystemConfiguration.TaxRate3.Rate;
             convOdd = ConvertHelper.StringToSize(h1.ToString(), 8, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 24, convContent);
 
             var h2 = pSystemConfiguration.TaxRate4.Rate;
             convOdd = ConvertHelper.StringToSize(h2.ToString(), 8, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 28, convContent);
 
             // Pluspreis 1
             var pp1 = pSystemConfiguration.PlusMinus1Price;
             convOdd = pp1.ToString();
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 32, convContent);
 
             // Pluspreis 2
             var pp2 = pSystemConfiguration.PlusMinus2Price;
             convOdd = pp2.ToString();
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 36, convContent);
 
 
@@ -718,26 +718,26 @@ namespace ObmeTra.Service
             // Percent1
             var p1 = pSystemConfiguration.Percent1Rate;
             convOdd = p1.ToString();
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 40, convContent);
             var p2 = pSystemConfiguration.Percent2Rate;
             convOdd = p2.ToString();
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 42, convContent);
 
             // Calc mode key password
             var calcMode = ConvertHelper.StringToSize(pSystemConfiguration.CalculationModePassword, 4, "0", false);
-            convContent = ConvertHelper.StringToByteArray(calcMode, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(calcMode, ByteEncoding.Number);
             WriteToContent(content, 44, convContent);
 
             // Training Mode Password
             var trainMode = ConvertHelper.StringToSize(pSystemConfiguration.TrainingModePassword, 4, "0", false);
-            convContent = ConvertHelper.StringToByteArray(trainMode, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(trainMode, ByteEncoding.Number);
             WriteToContent(content, 46, convContent);
 
             // Z-Report Password
             var zReport = ConvertHelper.StringToSize(pSystemConfiguration.ZReportPassword, 4, "0", false);
-            convContent = ConvertHelper.StringToByteArray(zReport, ByteEncoding.ASCII);
+            convContent = ConvertHelper.StringToByteArray(zReport, ByteEncoding.Number);
             WriteToContent(content, 48, convContent);
 
             // Option Register
@@ -830,7 +830,7 @@ namespace ObmeTra.Service
 
 
             var tempStringRate = pForeigCurrency1.Rate.ToString();
-            var convRate = ConvertHelper.StringToByteArray(tempStringRate, ByteEncoding.ASCII);
+            var convRate = ConvertHelper.StringToByteArray(tempStringRate, ByteEncoding.Number);
 
             var result = new byte[16];
             var curCounter = 0;
@@ -1056,7 +1056,7 @@ namespace ObmeTra.Service
                         binaryWriter.Write(progName);
 
                         // SpvByte 0 oder 1 (00000001).
-                        binaryWriter.Write(currentClerk.ClerkType == ClerkType.Supervisor);
+                        binaryWriter.Write(currentClerk.ClerkType == ClerkType.Training);
 
                         // Dummy / Reserved
                         binaryWriter.Write(Convert.ToByte("00"));

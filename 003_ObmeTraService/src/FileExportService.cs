@@ -90,7 +90,7 @@ namespace ObmeTra.Service
                 var exportFiles = new List<FileInfo>();
                 switch (pParameter.ExportFileFormat)
                 {
-                    case ExportFileFormat.TXT:
+                    case ExportFileFormat.Txt:
                         {
                             var journalDto = PrepareAndLoadJournals(pParameter);
                             exportFiles.AddRange(TXTExport(journalDto, exportDir));
@@ -102,7 +102,7 @@ namespace ObmeTra.Service
                             exportFiles.AddRange(IDEAExport(journalDto, exportDir, pParameter));
                             break;
                         }
-                    case ExportFileFormat.Binaerdaten:
+                    case ExportFileFormat.BinExport:
                         {
                             exportFiles.AddRange(BinaryExport(exportDir, pParameter));
                             break;
@@ -199,10 +199,10 @@ namespace ObmeTra.Service
 
             switch (pParameter.FilterType)
             {
-                case FilterType.Date:
+                case FilterType.ByDate:
                     pJournal = ServiceFactory.Instance.FilterService.FilterJournalByDate(pJournal, pParameter.DateFrom, pParameter.DateTo);
                     break;
-                case FilterType.ReceiptNumber:
+                case FilterType.ByBonNumber:
                     pJournal = ServiceFactory.Instance.FilterService.FilterJournalByBonNumber(pJournal, pParameter.ReceiptNumberFrom, pParameter.ReceiptNumberTo);
                     break;
                 default:
@@ -316,7 +316,7 @@ namespace ObmeTra.Service
 
             foreach (var c in categories)
             {
-                if (c.CategoryType == CategoryType.P12Node)
+                if (c.CategoryType == CategoryType.P1)
                 {
                     var p1p2 = c.PRange.HexFrom + ";";
 
@@ -330,7 +330,7 @@ namespace ObmeTra.Service
 
                     foreach (var childCategorie in c.Children)
                     {
-                        if (childCategorie.CategoryType == CategoryType.DataNode)
+                        if (childCategorie.CategoryType == CategoryType.P2_Range)
                         {
                             var row = p1p2;
                             row += childCategorie.PRange.HexFrom + ";";
@@ -441,12 +441,12 @@ namespace ObmeTra.Service
             doc.Add(title);
             doc.Add(Chunk.NEWLINE);
             var filterTable = new PdfPTable(2);
-            if (pParameter.FilterType == FilterType.Date)
+            if (pParameter.FilterType == FilterType.ByDate)
             {
                 filterTable.AddCell("Ausgewählter Zeitraum");
                 filterTable.AddCell(dateForm + " - " + dateTo);
             }
-            else if (pParameter.FilterType == FilterType.ReceiptNumber)
+            else if (pParameter.FilterType == FilterType.ByBonNumber)
             {
                 filterTable.AddCell("Ausgewählter Bonintervall");
                 filterTable.AddCell(pParameter.ReceiptNumberFrom + " - " + pParameter.ReceiptNumberTo);
@@ -592,7 +592,7 @@ namespace ObmeTra.Service
 
                     if (ServiceFactory.Instance.ReceiptService.IsFinancialZ1Report(receipt))
                     {
-                        belongsToReport = ServiceFactory.Instance.ReceiptService.FindPositionOfNextReport(pReceipts, bonIdInternal, ReportType.X2);
+                        belongsToReport = ServiceFactory.Instance.ReceiptService.FindPositionOfNextReport(pReceipts, bonIdInternal, ReportType.Z2);
                     }
 
 
@@ -612,7 +612,7 @@ namespace ObmeTra.Service
                 else
                 {
                     zReportNumber = 0;
-                    belongsToReport = ServiceFactory.Instance.ReceiptService.FindPositionOfNextReport(pReceipts, bonIdInternal, ReportType.X1);
+                    belongsToReport = ServiceFactory.Instance.ReceiptService.FindPositionOfNextReport(pReceipts, bonIdInternal, ReportType.Z1);
                 }
 
                 umsatz_kasse = umsatz_kasse.Replace(".", DECIMAL_SYMBOL);

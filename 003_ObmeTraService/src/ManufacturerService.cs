@@ -23,7 +23,7 @@ namespace ObmeTra.Service
                 {
                     foreach (ECRModelDTO model in manu.ECRModels)
                     {
-                        if (model.ECRModelType == ECRModelType.Unknown)
+                        if (model.ECRModelType == ECRModelType.UnknownModel)
                         {
                             return model;
                         }

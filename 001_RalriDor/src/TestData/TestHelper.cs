@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Data.Entity;
 using PriroVo.Database;
 
@@ -7,11 +8,18 @@ namespace RalriDor.TestData
 {
     public static class TestHelper
     {
+        /// <summary>
+        /// an empty database again: the database is deleted and created anew through the shared context
+        /// </summary>
         public static void ResetDatabase()
         {
             DatabaseContext.Instance.Context.Database.Connection.Close();
-            File.Delete("PriroVo.Database.EFContext.sdf");
-            File.Copy("EmtpyDB.sdf", "PriroVo.Database.EFContext.sdf");
+            foreach (var entry in DatabaseContext.Instance.Context.ChangeTracker.Entries().ToList())
+            {
+                entry.State = EntityState.Detached;
+            }
+            DatabaseContext.Instance.Context.Database.Delete();
+            DatabaseContext.Instance.Context.Database.Create();
         }
     }
 }

@@ -74,13 +74,13 @@ namespace PriroVo.Dao
             {
                 crToUpdate = GetBySerial(pObject.Serial);
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 try
                 {
                     crToUpdate = GetByID(pObject.ID);
                 }
-                catch (Exception exception)
+                catch (System.Exception exception)
                 {
                     throw new ArgumentException("the object that has to be updated was not found", exception);
                 }

@@ -6,7 +6,6 @@ using System.Linq;
 using AlraNix.DTO;
 using PriroVo.Dao.Interface;
 using AlraNix.Enum;
-using PriroVo.DataModel;
 using System.Data.Entity.Validation;
 
 namespace PriroVo.Dao
@@ -37,12 +36,12 @@ namespace PriroVo.Dao
                           select iten).FirstOrDefault();
                           
 
-            if (result != null && result.CategoryType == CategoryType.ROOT)
+            if (result != null && result.CategoryType == CategoryType.RootCategory)
                 return result;
             else
             {
                 return (from item in this.Context.Categories
-                        where item.CategorieTypeInt == (int)CategoryType.ROOT
+                        where item.CategorieTypeInt == (int)CategoryType.RootCategory
                         select item).FirstOrDefault();
             }
         }
@@ -236,7 +235,7 @@ namespace PriroVo.Dao
             var allCats = this.GetAll();
             foreach (var item in allCats)
             {
-                if (item.CategoryType != CategoryType.Lot)
+                if (item.CategoryType != CategoryType.P2_Range)
                     continue;
                 if (item.PRange.HexFrom == pP2 && item.Parent.PRange.HexFrom == pP1)
                     return item;

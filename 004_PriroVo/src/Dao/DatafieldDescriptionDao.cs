@@ -3,7 +3,6 @@ using AlraNix.DTO;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AlraNix.Enums;
 
 namespace PriroVo.Dao
 {

@@ -105,17 +105,28 @@ namespace PriroVo.Dao
         /// <param name="pObject">Object to Update</param>  
         public ECRClerkConfigurationDTO Update(ECRClerkConfigurationDTO pObject)
         {   
-            ECRClerkConfigurationDTO configuration = null;
-            try
-            {
-                configuration = this.Context.ClerkConfigurationTemplate.Attach(pObject);
-            }
-            catch (System.Exception e)
-            {
-
-            }
+            ECRClerkConfigurationDTO configuration = this.GetByID(pObject.ID);
+            var clerks = (pObject.Clerks ?? new List<ClerkDTO>()).ToList();
+            this.Context.Entry(configuration).CurrentValues.SetValues(pObject);
+            this.Context.Clerks.RemoveRange(this.Context.Clerks.Where(items => items.BelongsToConfigurationID == configuration.ID).ToList());
+            configuration.Clerks = clerks.Select(clerk => new ClerkDTO(clerk, configuration)).ToList();
             this.Context.SaveChanges();
             return configuration;
+        }
+
+        public List<ECRClerkConfigurationDTO> Update(List<ECRClerkConfigurationDTO> pObjects)
+        {
+            throw new NotSupportedException();
+        }
+
+        public List<ECRClerkConfigurationDTO> CreateUpdate(List<ECRClerkConfigurationDTO> pObjects)
+        {
+            throw new NotSupportedException();
+        }
+
+        public ECRClerkConfigurationDTO Get(ECRClerkConfigurationDTO pObject)
+        {
+            throw new NotSupportedException();
         }
 
         /// <summary>

@@ -74,7 +74,11 @@ namespace PriroVo.Dao
             if (pObject.ID < 1)
                 throw new ArgumentException("ID cannot be < 1");
 
-            ECRDepartmentConfigurationDTO attachedModel = Context.DepartmentConfigurationTemplate.Attach(pObject) as ECRDepartmentConfigurationDTO;
+            ECRDepartmentConfigurationDTO attachedModel = GetByID(pObject.ID);
+            var departments = (pObject.Departments ?? new List<DepartmentDTO>()).ToList();
+            Context.Entry(attachedModel).CurrentValues.SetValues(pObject);
+            Context.Departments.RemoveRange(Context.Departments.Where(items => items.BelongsToConfigurationID == attachedModel.ID).ToList());
+            attachedModel.Departments = departments.Select(department => new DepartmentDTO(department) { BelongsToConfiguration = attachedModel }).ToList();
             Context.SaveChanges();
             return attachedModel;
         }
@@ -86,7 +90,7 @@ namespace PriroVo.Dao
 
         public void Delete(ECRDepartmentConfigurationDTO pObject)
         {
-            Context.DepartmentConfigurationTemplate.Remove(pObject);
+            Context.DepartmentConfigurationTemplate.Remove(GetByID(pObject.ID));
             Context.SaveChanges();
         }
 
@@ -116,7 +120,7 @@ namespace PriroVo.Dao
                     foreach(DepartmentDTO department in config.Departments)
                         Context.Entry(department).Reload();
                 }
-                catch(Exception) { 
+                catch(System.Exception) { 
 
                 }
             }

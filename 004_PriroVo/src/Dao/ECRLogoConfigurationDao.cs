@@ -60,6 +60,49 @@ namespace PriroVo.Dao
             return logoConfigurationObject != null;
         }
 
+        public List<ECRLogoConfigurationDTO> Create(List<ECRLogoConfigurationDTO> pObjects)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public List<ECRLogoConfigurationDTO> CreateUpdate(List<ECRLogoConfigurationDTO> pObjects)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public ECRLogoConfigurationDTO Get(ECRLogoConfigurationDTO pObject)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public ECRLogoConfigurationDTO GetByName(string pName)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        /// <summary>
+        /// Update an existing Object.
+        /// </summary>  
+        /// <param name="pObject">Object to Update</param>  
+        public ECRLogoConfigurationDTO Update(ECRLogoConfigurationDTO pObject)
+        {
+            ECRLogoConfigurationDTO configuration = this.GetByID(pObject.ID);
+            this.Context.Entry(configuration).CurrentValues.SetValues(pObject);
+            configuration.LogoDTO = pObject.LogoDTO;
+            this.Context.SaveChanges();
+            return configuration;
+        }
+
+        public List<ECRLogoConfigurationDTO> Update(List<ECRLogoConfigurationDTO> pObjects)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public void Delete(ECRLogoConfigurationDTO pObject)
+        {
+            throw new System.NotSupportedException();
+        }
+
         #endregion
 
         /// <summary>

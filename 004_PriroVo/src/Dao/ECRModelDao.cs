@@ -1,7 +1,9 @@
 using PriroVo.Dao.Interface;
 namespace PriroVo.Dao
 {
+    using System;
     using System.Linq;
+    using System.Collections.Generic;
     using AlraNix.DTO;
 
     internal class ECRModelDao : ADao, IECRModelDao
@@ -23,6 +25,20 @@ namespace PriroVo.Dao
             return loadedObject;
         }
 
+        public ECRModelDTO Create(ECRModelDTO pObject) { throw new NotSupportedException(); }
+        public List<ECRModelDTO> Create(List<ECRModelDTO> pObjects) { throw new NotSupportedException(); }
+        public ECRModelDTO CreateUpdate(ECRModelDTO pObject) { throw new NotSupportedException(); }
+        public List<ECRModelDTO> CreateUpdate(List<ECRModelDTO> pObjects) { throw new NotSupportedException(); }
+        public ECRModelDTO Get(ECRModelDTO pObject) { throw new NotSupportedException(); }
+        public ECRModelDTO GetByName(string pName) { throw new NotSupportedException(); }
+        public ECRModelDTO Update(ECRModelDTO pObject) { throw new NotSupportedException(); }
+        public List<ECRModelDTO> Update(List<ECRModelDTO> pObjects) { throw new NotSupportedException(); }
+        public void Delete(ECRModelDTO pObject) { throw new NotSupportedException(); }
+        public bool Exists(ECRModelDTO pObject) { throw new NotSupportedException(); }
+        public List<ECRModelDTO> GetAll() { throw new NotSupportedException(); }
+
         #endregion
+
+        public ECRModelDTO LoadByCashregister(ElectronicCashRegisterDTO pCashRegister) { throw new NotSupportedException(); }
     }
 }

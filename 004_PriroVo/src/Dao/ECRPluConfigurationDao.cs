@@ -82,9 +82,33 @@ namespace PriroVo.Dao
             {
                 throw new System.ArgumentException("ID cannot be < 1");
             }
-            ECRPLUConfigurationDTO configuration = this.Context.PluConfigurationTemplate.Attach(pObject);
+            ECRPLUConfigurationDTO configuration = GetByID(pObject.ID);
+            var plus = (pObject.Plus ?? new List<PluDTO>()).ToList();
+            this.Context.Entry(configuration).CurrentValues.SetValues(pObject);
+            this.Context.Plus.RemoveRange(this.Context.Plus.Where(items => items.BelongsToConfigurationID == configuration.ID).ToList());
+            configuration.Plus = plus.Select(plu => new PluDTO(plu, configuration)).ToList();
             this.Context.SaveChanges();
             return configuration;
+        }
+
+        public List<ECRPLUConfigurationDTO> Update(List<ECRPLUConfigurationDTO> pObjects)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public List<ECRPLUConfigurationDTO> Create(List<ECRPLUConfigurationDTO> pObjects)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public List<ECRPLUConfigurationDTO> CreateUpdate(List<ECRPLUConfigurationDTO> pObjects)
+        {
+            throw new System.NotSupportedException();
+        }
+
+        public ECRPLUConfigurationDTO Get(ECRPLUConfigurationDTO pObject)
+        {
+            throw new System.NotSupportedException();
         }
 
         /// <summary>
@@ -93,7 +117,7 @@ namespace PriroVo.Dao
         /// <param name="pObject">Object to update</param>  
         public void Delete(ECRPLUConfigurationDTO pObject)
         {
-            this.Context.PluConfigurationTemplate.Remove(pObject);
+            this.Context.PluConfigurationTemplate.Remove(GetByID(pObject.ID));
             this.Context.SaveChanges();
         }
 

@@ -3,6 +3,7 @@ using System.Data.Entity;
 
 namespace PriroVo.Database
 {
+    [DbConfigurationType(typeof(EFConfiguration))]
     public class EFContext : DbContext
     {
         public DbSet<CategorieDTO> Categories { get; set; }
@@ -21,5 +22,13 @@ namespace PriroVo.Database
         public DbSet<ClerkDTO> Clerks { get; set; }
         public DbSet<DepartmentDTO> Departments { get; set; }
         public DbSet<PluDTO> Plus { get; set; }
+
+        /// <summary>
+        /// strings are stored non-Unicode: the MySQL provider cannot read the utf8mb3 columns nvarchar becomes on MariaDB
+        /// </summary>
+        protected override void OnModelCreating(DbModelBuilder pModelBuilder)
+        {
+            pModelBuilder.Properties<string>().Configure(p => p.IsUnicode(false));
+        }
     }
 }

@@ -4,8 +4,8 @@ namespace AlraNix.Enum
 {
     public enum ActiveInactive
     {
-        Active = 0,
-        Inactive
+        Active = 1,
+        Inactive = 0
     }
 
     public enum ApplicationLanguage
@@ -65,8 +65,8 @@ namespace AlraNix.Enum
     }
     public enum DateFormat
     {
-        DDMMYY = 0,
-        MMDDYY,
+        DDMMYY = 1,
+        MMDDYY = 0,
     }
     public enum DecimalPointPosition
     {
@@ -278,8 +278,8 @@ namespace AlraNix.Enum
     }
     public enum TimeFormat
     {
-        TwentyFourHours = 0,
-        TwelveHours,
+        TwentyFourHours = 1,
+        TwelveHours = 0,
     }
     public enum WithWithout
     {

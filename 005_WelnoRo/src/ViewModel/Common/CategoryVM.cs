@@ -36,7 +36,7 @@ namespace WelnoRo.ViewModel.Common {
         /// </summary>
         public static readonly DependencyProperty ChildrenProperty = DependencyProperty.Register("Children", typeof (ObservableCollection<CategoryVM>), typeof (CategoryVM), new UIPropertyMetadata(null));
 
-        public static readonly DependencyProperty TypeProperty = DependencyProperty.Register("Type", typeof(CategoryType), typeof(CategoryVM), new UIPropertyMetadata(CategoryType.PLU));
+        public static readonly DependencyProperty TypeProperty = DependencyProperty.Register("Type", typeof(CategoryType), typeof(CategoryVM), new UIPropertyMetadata(CategoryType.NoCateory));
 
         public static readonly DependencyProperty NameProperty = DependencyProperty.Register("Name", typeof(String), typeof(CategoryVM), new UIPropertyMetadata("Unknown"));
 

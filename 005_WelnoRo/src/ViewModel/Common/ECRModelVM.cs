@@ -12,7 +12,7 @@ using AlraNix.DTO;
 namespace WelnoRo.ViewModel.Common {
     public class ECRModelVM : AVM<ECRModelDTO> {
         #region Static
-        public static readonly DependencyProperty ModelTypeProperty = DependencyProperty.Register("ModelType", typeof(ECRModelType), typeof(ECRModelVM), new UIPropertyMetadata(ECRModelType.Unknown));
+        public static readonly DependencyProperty ModelTypeProperty = DependencyProperty.Register("ModelType", typeof(ECRModelType), typeof(ECRModelVM), new UIPropertyMetadata(ECRModelType.UnknownModel));
 
         public static readonly DependencyProperty BelongsToManufacturerProperty = DependencyProperty.Register("BelongsToManufacturer", typeof(ManufacturerVM), typeof(ECRModelVM), new UIPropertyMetadata(null));
 

@@ -1,0 +1,8 @@
+using AlraNix.DTO;
+
+namespace PriroVo.Dao.Interface
+{
+    public interface IDatafieldDescriptionDao : IDao<DatafieldDescriptionDTO>
+    {
+    }
+}
