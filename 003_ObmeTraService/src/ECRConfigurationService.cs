@@ -8,10 +8,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using ObmeTra.Service.ServiceContract;
-using AlraNix.DataFlow;
 using AlraNix.DTO;
 using AlraNix.Enum;
-using AlraNix.Exceptions;
 using AlraNix.Helper;
 using PriroVo.Query;
 

@@ -2,7 +2,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.draw;
 using AlraNix.DTO;
-using AlraNix.Log;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -392,10 +391,10 @@ namespace ObmeTra.Service
             title.ExtraParagraphSpace = 20;
 
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
-            var seperator = new LineSeparator(1f, 100f, BaseColor.BLACK, Element.ALIGN_LEFT, 0);
+            doc.Add(Chunk.Newline);
+            var seperator = new LineSeparator(1f, 100f, BaseColor.Black, Element.ALIGN_LEFT, 0);
             doc.Add(seperator);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
 
             var dateForm = FormatDate(pParameter.DateFrom);
             var dateTo = FormatDate(pParameter.DateTo);
@@ -417,7 +416,7 @@ namespace ObmeTra.Service
             title = new Paragraph("Kassendaten");
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
             PdfPTable registerTable = new PdfPTable(2);
             registerTable.AddCell("Konvertierungstool Softwareversion");
             registerTable.AddCell(ConfigurationManager.AppSettings.Get("Version"));
@@ -439,7 +438,7 @@ namespace ObmeTra.Service
             title = new Paragraph("Journal-Filter");
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
             var filterTable = new PdfPTable(2);
             if (pParameter.FilterType == FilterType.ByDate)
             {
@@ -463,7 +462,7 @@ namespace ObmeTra.Service
             title = new Paragraph("Validationsregeln");
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
             var validateTable = new PdfPTable(2);
 
             validateTable.AddCell("Bon-Nummern");
@@ -480,7 +479,7 @@ namespace ObmeTra.Service
             title = new Paragraph("Dateien");
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
             var filesTable = new PdfPTable(2);
             filesTable.AddCell("Binarys/*.*");
             filesTable.AddCell("Originaldaten aus der Kasse. Kann wieder in das konvertierungstool zurückgeladen werden");

@@ -60,7 +60,20 @@ namespace ObmeTra.Service
             return DaoFactory.Instance.ECRSystemConfiguration.Create(pConf);
         }
 
-        public ECRLogoConfigurationDTO StoreConfigurationTemplate(ECRLogoConfigurationDTO pConf)
+        public ECRConfigurationDTO StoreConfigurationTemplate(ECRConfigurationDTO pConf, bool pUpdate = false)
+        {
+            if (pConf == null)
+            {
+                throw new System.ArgumentNullException("pConf");
+            }
+            if (pUpdate)
+            {
+                return DaoFactory.Instance.ConfigurationDao.Update(pConf);
+            }
+            return DaoFactory.Instance.ConfigurationDao.Create(pConf);
+        }
+
+        public ECRLogoConfigurationDTO StoreConfigurationTemplate(ECRLogoConfigurationDTO pConf, bool pUpdate = false)
         {
             if(pConf == null)
             {

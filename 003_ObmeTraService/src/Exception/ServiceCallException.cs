@@ -4,11 +4,10 @@
  */
 using System;
 
-namespace ObmeTra.Service.Exception
+namespace ObmeTra.Service.Exceptions
 {
     /// <summary>
-    /// Written as System.Exception because this namespace's own Exception segment would otherwise
-    /// shadow the name.
+    /// The namespace is Exceptions, so the plain name Exception in the services stays System.Exception.
     /// </summary>
     class ServiceCallException : System.Exception
     {
