@@ -95,7 +95,7 @@ namespace RalriDor
                 for (int i = 1; i <= 40; i++)
                 {
                     DepartmentDTO dep = new DepartmentDTO();
-                    dep.DepartmentID = 1;
+                    dep.DepartmentID = i;
                     string number = (i < 10 ? "0" + i : i.ToString());
                     dep.Name = "Dep " + number;
                     dep.NormalSingle = (i % 2 == 0) ? NormalSingle.Normal : NormalSingle.Single;
@@ -846,7 +846,7 @@ namespace RalriDor
 
                     }
             };
-            all.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
+            receipt.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
             {
                 DatafieldDescription = new DatafieldDescriptionDTO()
                 {
@@ -868,7 +868,7 @@ namespace RalriDor
 
                 }
             };
-            all.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
+            tax.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
             {
                 DatafieldDescription = new DatafieldDescriptionDTO()
                 {
@@ -889,7 +889,7 @@ namespace RalriDor
 
                 }
             };
-            all.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
+            unknownRecords.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
             {
                 DatafieldDescription = new DatafieldDescriptionDTO()
                 {
