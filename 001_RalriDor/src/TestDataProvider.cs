@@ -266,6 +266,14 @@ namespace RalriDor
             }
         }
 
+        /// <summary>
+        /// forgets the manufacturers handed out so far (TestHelper.ResetDatabase: the database that held them is gone)
+        /// </summary>
+        internal static void ForgetManufacturer()
+        {
+            mManufacturer = null;
+        }
+
         private static void InitManufacturer()
         {
             ManufacturerDTO sam = new ManufacturerDTO();

@@ -24,6 +24,7 @@ namespace ObmeTra.Service
             }
             catch (Exception ex)
             {
+                errors.Add(ex.Message);
                 return errors;
             }
             return errors;
@@ -282,7 +283,7 @@ namespace ObmeTra.Service
 
             if(!ValidationHelper.IsInRange(pRate.Rate,0,99999))
             {
-                errors.Add("Password has to be value from 0 to 99999");
+                errors.Add("Tax rate has to be value from 0 to 99999");
             }
             return errors;
         }
@@ -292,7 +293,7 @@ namespace ObmeTra.Service
             var errors = new List<string>();
             if(!ValidationHelper.IsInRange(pPrice,0,9999999))
             {
-                errors.Add("Password has to be value from 0 to 9999999");
+                errors.Add("Charge / discount has to be value from 0 to 9999999");
             }
             return errors;
         }
@@ -326,7 +327,7 @@ namespace ObmeTra.Service
             }
             if(!ValidationHelper.HasMaxLength(pCurrency.Name,10))
             {
-                errors.Add("currencyname is too long (max 12 chars)");
+                errors.Add("currencyname is too long (max 10 chars)");
             }
             return errors;
         }

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Linq;
 using System.Data.Entity;
 using PriroVo.Database;
 
@@ -9,17 +8,16 @@ namespace RalriDor.TestData
     public static class TestHelper
     {
         /// <summary>
-        /// an empty database again: the database is deleted and created anew through the shared context
+        /// an empty database again: a new shared context, through which the database is deleted and created anew
         /// </summary>
         public static void ResetDatabase()
         {
             DatabaseContext.Instance.Context.Database.Connection.Close();
-            foreach (var entry in DatabaseContext.Instance.Context.ChangeTracker.Entries().ToList())
-            {
-                entry.State = EntityState.Detached;
-            }
+            DatabaseContext.Instance.Context.Dispose();
+            DatabaseContext.Instance.Context = new EFContext();
             DatabaseContext.Instance.Context.Database.Delete();
             DatabaseContext.Instance.Context.Database.Create();
+            TestDataProvider.ForgetManufacturer();
         }
     }
 }

@@ -91,6 +91,7 @@ namespace PriroVo.Dao
             crToUpdate.Journals = pObject.Journals;
             crToUpdate.Model = pObject.Model;
             crToUpdate.Name = pObject.Name;
+            crToUpdate.Description = pObject.Description;
             crToUpdate.SDCardNumber = pObject.SDCardNumber;
             crToUpdate.Serial = pObject.Serial;
             crToUpdate.SoftwareVersion = pObject.SoftwareVersion;
@@ -150,6 +151,8 @@ namespace PriroVo.Dao
             {
                 throw new ArgumentException("Cashregister with serial: " + pSerial + " not found");
             }
+            cashRegister.Journals = cashRegister.Journals ?? DaoFactory.Instance.JournalDao.GetByCashRegister(cashRegister);
+            cashRegister.Model = cashRegister.Model ?? DaoFactory.Instance.ModelDao.GetByID(cashRegister.ECRModelKey);
 
             return cashRegister;
         }

@@ -12,7 +12,7 @@ namespace PriroVo.Database
             get { return mInstance ?? (mInstance = new DatabaseContext()); }
         }
 
-        public EFContext Context { get; private set; }
+        public EFContext Context { get; set; }
 
         private DatabaseContext()
         {
