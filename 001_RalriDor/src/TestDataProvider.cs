@@ -21,7 +21,7 @@ namespace RalriDor
             get
             {
                 ElectronicCashRegisterDTO aResult = ECR120WithValidConfiguration;
-                aResult.Model.Name = "18x";
+                aResult.Model.Name = "ECR-18x";
                 aResult.Configuration.DepartmentConfiguration.DepartmentGroups = new List<DepartmentGroupDTO>();
                 for (int i = 1; i < 9; i++)
                 {
@@ -43,7 +43,7 @@ namespace RalriDor
             {
                 ElectronicCashRegisterDTO aResult = CashRegister;
                 aResult.FilesystemPath = TestDataProvider.SingleECR120Directory;
-                aResult.Model.Name = "ecr-120";
+                aResult.Model.Name = "ECR-120";
                 aResult.Configuration = new ECRConfigurationDTO()
                 {
                     ConfigurationName = "new config"
@@ -79,7 +79,7 @@ namespace RalriDor
                     plu.DepartmentID = 1;
                     plu.Name = "PLU " + i;
                     plu.Price = 123;
-                    plu.PluID = i;
+                    plu.PluID = i + 1;
                     aPlus.Add(plu);
                 }
 
@@ -124,6 +124,7 @@ namespace RalriDor
                 aSys.FooterLine4 = "Footer4";
                 aSys.ForeignCurrency1 = new ForeignCurrencyDTO()
                 {
+                    ForeignCurrencyID = 1,
                     DecimalPointCurrency = 2,
                     Name = "Fremd1",
                     Rate = 2,
@@ -131,6 +132,7 @@ namespace RalriDor
                 };
                 aSys.ForeignCurrency2 = new ForeignCurrencyDTO()
                 {
+                    ForeignCurrencyID = 2,
                     DecimalPointCurrency = 2,
                     Name = "Fremd2",
                     Rate = 2,
@@ -138,6 +140,7 @@ namespace RalriDor
                 };
                 aSys.ForeignCurrency3 = new ForeignCurrencyDTO()
                 {
+                    ForeignCurrencyID = 3,
                     DecimalPointCurrency = 2,
                     Name = "Fremd3",
                     Rate = 2,
@@ -145,6 +148,7 @@ namespace RalriDor
                 };
                 aSys.ForeignCurrency4 = new ForeignCurrencyDTO()
                 {
+                    ForeignCurrencyID = 4,
                     DecimalPointCurrency = 2,
                     Name = "Fremd4",
                     Rate = 2,

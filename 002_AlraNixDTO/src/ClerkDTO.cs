@@ -25,6 +25,10 @@ namespace AlraNix.DTO
             this.PlusMinusTwo = pClerkDTO.PlusMinusTwo;
             this.ConditionClear = pClerkDTO.ConditionClear;
             this.Void = pClerkDTO.Void;
+            this.Return = pClerkDTO.Return;
+            this.PercentOne = pClerkDTO.PercentOne;
+            this.PercentTwo = pClerkDTO.PercentTwo;
+            this.ClerkType2 = pClerkDTO.ClerkType2;
             this.NegativeEntry = pClerkDTO.NegativeEntry;
             this.TaxExemption = pClerkDTO.TaxExemption;
             this.Po = pClerkDTO.Po;
@@ -198,11 +202,7 @@ namespace AlraNix.DTO
         }
         public object Clone()
         {
-            return new ClerkDTO()
-                           {
-                               Name = this.Name,
-                               BelongsToConfiguration = this.BelongsToConfiguration
-                           };
+            return new ClerkDTO(this, this.BelongsToConfiguration);
 
         }
     }

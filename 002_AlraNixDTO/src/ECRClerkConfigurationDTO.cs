@@ -76,8 +76,7 @@ namespace AlraNix.DTO
             res.Clerks = new List<ClerkDTO>();
             foreach (var clerkDTO in Clerks)
             {
-                clerkDTO.BelongsToConfiguration = res;
-                res.Clerks.Add((ClerkDTO)clerkDTO.Clone());
+                res.Clerks.Add(new ClerkDTO(clerkDTO, res));
             }
             return res;
         }

@@ -13,13 +13,13 @@ namespace AlraNix.DTO
         public ECRConfigurationDTO(ECRConfigurationDTO pConf)
         {
             ClerkConfiguration = new ECRClerkConfigurationDTO(pConf.ClerkConfiguration);
-            DepartmentConfiguration = new ECRDepartmentConfigurationDTO(pConf.DepartmentConfiguration);
+            DepartmentConfiguration = pConf.DepartmentConfiguration == null ? null : new ECRDepartmentConfigurationDTO(pConf.DepartmentConfiguration);
             ConfigurationName = pConf.ConfigurationName;
             ID = pConf.ID;
             IsCurrentConfiguration = pConf.IsCurrentConfiguration;
             LogoConfiguration = new ECRLogoConfigurationDTO(pConf.LogoConfiguration);
-            PLUConfiguration = new ECRPLUConfigurationDTO(pConf.PLUConfiguration);
-            SystemConfiguration = new ECRSystemConfigurationDTO(pConf.SystemConfiguration);
+            PLUConfiguration = pConf.PLUConfiguration == null ? null : new ECRPLUConfigurationDTO(pConf.PLUConfiguration);
+            SystemConfiguration = pConf.SystemConfiguration == null ? null : new ECRSystemConfigurationDTO(pConf.SystemConfiguration);
         }
 
         #region  properties

@@ -25,6 +25,14 @@ namespace AlraNix.DTO
                     Departments.Add(new DepartmentDTO(departmentDTO));
                 }
             }
+            if (pOther.DepartmentGroups != null)
+            {
+                DepartmentGroups = new List<DepartmentGroupDTO>();
+                foreach (DepartmentGroupDTO groupDTO in pOther.DepartmentGroups)
+                {
+                    DepartmentGroups.Add(new DepartmentGroupDTO { ID = groupDTO.ID, GroupID = groupDTO.GroupID, Name = groupDTO.Name, OutputLocation = groupDTO.OutputLocation });
+                }
+            }
         }
         #endregion
         #region  properties

@@ -19,7 +19,7 @@ namespace AlraNix.DTO
             this.ConfigurationName = pLogoConfiguration.ConfigurationName;
             this.IsCurrentConfiguration = pLogoConfiguration.IsCurrentConfiguration;
             this.ID = pLogoConfiguration.ID;
-            this.LogoDTO = new ECRLogoDTO(pLogoConfiguration.LogoDTO);
+            this.LogoDTO = pLogoConfiguration.LogoDTO == null ? null : new ECRLogoDTO(pLogoConfiguration.LogoDTO);
         }
 
         public bool IsCurrentConfiguration { get; set; }
@@ -45,7 +45,7 @@ namespace AlraNix.DTO
             if (this.IsCurrentConfiguration !=
                 pOther.IsCurrentConfiguration)
                 return false;
-            if (!this.LogoDTO.Equals(pOther.LogoDTO))
+            if (!Equals(this.LogoDTO, pOther.LogoDTO))
                 return false;
             return true;
         }

@@ -15,6 +15,7 @@ namespace AlraNix.DTO
         public ECRPLUConfigurationDTO(ECRPLUConfigurationDTO pDTO) 
         {
             IsCurrentConfiguration = pDTO.IsCurrentConfiguration;
+            ID = pDTO.ID;
             Plus = new List<PluDTO>();
             if (pDTO.Plus != null)
             {
@@ -25,7 +26,6 @@ namespace AlraNix.DTO
             }
           
             ConfigurationName = pDTO.ConfigurationName;
-            ID = pDTO.ID;
         }
         #endregion
         #region  properties

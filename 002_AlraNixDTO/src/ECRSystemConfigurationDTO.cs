@@ -48,6 +48,9 @@ namespace AlraNix.DTO
             TaxAmountSplitPerRatePrintActivity = pOther.TaxAmountSplitPerRatePrintActivity;
             TotalTaxAmountPrintActivity = pOther.TotalTaxAmountPrintActivity;
             TotalTaxableAmountOutOfTaxPrintActivity = pOther.TotalTaxableAmountOutOfTaxPrintActivity;
+            TaxableAmountSplitPerRatePrintActivity = pOther.TaxableAmountSplitPerRatePrintActivity;
+            TotalTaxableAmountPrintActivity = pOther.TotalTaxableAmountPrintActivity;
+            TaxableAmountOutOfTaxSplitPerRatePrintActivity = pOther.TaxableAmountOutOfTaxSplitPerRatePrintActivity;
             NoSalePrint = pOther.NoSalePrint;
             XzReportHeaderPrint = pOther.XzReportHeaderPrint;
             ZCounterPrint = pOther.ZCounterPrint;
@@ -509,7 +512,7 @@ namespace AlraNix.DTO
         public ForeignCurrencyDTO ForeignCurrency4 { get; set; }
 
 
-        public int TaxableAmountSplitPerRatePrintActivityAsInt;
+        public int TaxableAmountSplitPerRatePrintActivityAsInt { get; set; }
         [System.ComponentModel.DataAnnotations.Schema.NotMapped()]
         public ActiveInactive TaxableAmountSplitPerRatePrintActivity
         {
@@ -517,7 +520,7 @@ namespace AlraNix.DTO
             set { TaxableAmountSplitPerRatePrintActivityAsInt = (Int32)value; }
         }
 
-        public int TotalTaxableAmountPrintActivityAsInt;
+        public int TotalTaxableAmountPrintActivityAsInt { get; set; }
         [System.ComponentModel.DataAnnotations.Schema.NotMapped()]
         public ActiveInactive TotalTaxableAmountPrintActivity
         {
@@ -525,7 +528,7 @@ namespace AlraNix.DTO
             set { TotalTaxableAmountPrintActivityAsInt = (Int32)value; }
         }
 
-        public int TaxableAmountOutOfTaxSplitPerRatePrintActivityAsInt;
+        public int TaxableAmountOutOfTaxSplitPerRatePrintActivityAsInt { get; set; }
         [System.ComponentModel.DataAnnotations.Schema.NotMapped()]
         public ActiveInactive TaxableAmountOutOfTaxSplitPerRatePrintActivity
         {
@@ -876,6 +879,16 @@ namespace AlraNix.DTO
             }
 
             if (TotalTaxAmountPrintActivity != pOther.TotalTaxAmountPrintActivity)
+            {
+                return false;
+            }
+
+            if (TotalTaxableAmountPrintActivity != pOther.TotalTaxableAmountPrintActivity)
+            {
+                return false;
+            }
+
+            if (TotalTaxableAmountOutOfTaxPrintActivity != pOther.TotalTaxableAmountOutOfTaxPrintActivity)
             {
                 return false;
             }

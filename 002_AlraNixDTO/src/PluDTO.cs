@@ -17,6 +17,30 @@ namespace AlraNix.DTO
             Name = pPluDTO.Name;
             Price = pPluDTO.Price;
             ID = pPluDTO.ID;
+            PositiveNegativeAsInt = pPluDTO.PositiveNegativeAsInt;
+            CondimentGroupID = pPluDTO.CondimentGroupID;
+            PreparationTwoGroupID = pPluDTO.PreparationTwoGroupID;
+            PreparationOneGroupID = pPluDTO.PreparationOneGroupID;
+            LinkPlu1TableNumber = pPluDTO.LinkPlu1TableNumber;
+            LinkPlu2TableNumber = pPluDTO.LinkPlu2TableNumber;
+            LinkPlu3TableNumber = pPluDTO.LinkPlu3TableNumber;
+            TicketCount = pPluDTO.TicketCount;
+            PluTypeAsInt = pPluDTO.PluTypeAsInt;
+            UnitWeight = pPluDTO.UnitWeight;
+            TareTableNumber = pPluDTO.TareTableNumber;
+            Tare2CompulsoryAsInt = pPluDTO.Tare2CompulsoryAsInt;
+            ScaleAsInt = pPluDTO.ScaleAsInt;
+            LaloAsInt = pPluDTO.LaloAsInt;
+            HaloAsInt = pPluDTO.HaloAsInt;
+            OutputLocationAsInt = pPluDTO.OutputLocationAsInt;
+            OrderCount = pPluDTO.OrderCount;
+            OrderRecAsInt = pPluDTO.OrderRecAsInt;
+            PluGroupID = pPluDTO.PluGroupID;
+            TakeOutTaxID = pPluDTO.TakeOutTaxID;
+            TaxID = pPluDTO.TaxID;
+            Price2 = pPluDTO.Price2;
+            Price3 = pPluDTO.Price3;
+            OpenPresetAsInt = pPluDTO.OpenPresetAsInt;
         }
         public PluDTO(PluDTO pPluDTO, ECRPLUConfigurationDTO pOwner)
             : this(pPluDTO)

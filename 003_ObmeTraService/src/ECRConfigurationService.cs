@@ -135,7 +135,7 @@ namespace ObmeTra.Service
         private TaxRateDTO GetTaxRate(Range pRange, byte[] pContent, int pTaxID)
         {
             var taxRate = new TaxRateDTO();
-            taxRate.ID = pTaxID;
+            taxRate.TaxID = pTaxID;
             var value = BinaryHelper.GetByteRangeAsNumber(pContent, pRange.RangeFrom, pRange.RangeTo);
             taxRate.Rate = value;
             return taxRate;
@@ -153,16 +153,17 @@ namespace ObmeTra.Service
             systemConfiguration.TimeFormat = BinaryHelper.GetBitOfByteArray(source, 0, 1) ? TimeFormat.TwentyFourHours : TimeFormat.TwelveHours;
             systemConfiguration.JournalActivity = BinaryHelper.GetBitOfByteArray(source, 0, 2) ? JournalActivity.Standard : JournalActivity.Dynamic;
             systemConfiguration.ElectronicJournalInputMode = BinaryHelper.GetBitOfByteArray(source, 0, 3) ? ElectronicJournalInputMode.FullRegistration : ElectronicJournalInputMode.OnlySalesReceipt;
-            systemConfiguration.WarningBeepFullElectronicJournalAtEnd = !BinaryHelper.GetBitOfByteArray(source, 0, 4) ? ActiveInactive.Active : ActiveInactive.Inactive;
-            systemConfiguration.WarningBeepFullElectronicJournalAtStart = !BinaryHelper.GetBitOfByteArray(source, 0, 5) ? ActiveInactive.Active : ActiveInactive.Inactive;
+            systemConfiguration.WarningBeepFullElectronicJournalAtEnd = !BinaryHelper.GetBitOfByteArray(source, 0, 5) ? ActiveInactive.Active : ActiveInactive.Inactive;
+            systemConfiguration.WarningBeepFullElectronicJournalAtStart = !BinaryHelper.GetBitOfByteArray(source, 0, 4) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.ClerkSystemActivity = !BinaryHelper.GetBitOfByteArray(source, 0, 6) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.ClerkSecurityCodeCompulsory = BinaryHelper.GetBitOfByteArray(source, 0, 7) ? Compulsory.Compulsory : Compulsory.NotCompulsory;
 
             systemConfiguration.ClerkLoginEachTransaction = BinaryHelper.GetBitOfByteArray(source, 1, 0) ? Compulsory.Compulsory : Compulsory.NotCompulsory;
             systemConfiguration.ZeroPriceRegistration = BinaryHelper.GetBitOfByteArray(source, 1, 1) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.ForeignCurrencyCalculationMode = BinaryHelper.GetBitOfByteArray(source, 1, 2) ? CalculationMode.Multiple : CalculationMode.Devide;
-            systemConfiguration.OpenOnNoSale = BinaryHelper.GetBitOfByteArray(source, 1, 3) ? ActiveInactive.Active : ActiveInactive.Inactive;
-            systemConfiguration.ZeroSkipOnZ1Z2Report = BinaryHelper.GetBitOfByteArray(source, 1, 5) ? ActiveInactive.Active : ActiveInactive.Inactive;
+            systemConfiguration.MultipleReceiptActivity = BinaryHelper.GetBitOfByteArray(source, 1, 3) ? ActiveInactive.Active : ActiveInactive.Inactive;
+            systemConfiguration.OpenOnNoSale = BinaryHelper.GetBitOfByteArray(source, 1, 4) ? ActiveInactive.Active : ActiveInactive.Inactive;
+            systemConfiguration.ZeroSkipOnZ1Z2Report = BinaryHelper.GetBitOfByteArray(source, 1, 6) ? ActiveInactive.Active : ActiveInactive.Inactive;
 
             systemConfiguration.PrinterFontSize = BinaryHelper.GetBitOfByteArray(source, 2, 2) ? FontSize.SmallSize : FontSize.NormalSize;
             systemConfiguration.ElectronicJournalPrintMode = BinaryHelper.GetBitOfByteArray(source, 2, 3) ? NormalCompressed.Compressed : NormalCompressed.Normal;
@@ -312,10 +313,10 @@ namespace ObmeTra.Service
             systemConfiguration.SubtotalWhenSubtotalPressed = BinaryHelper.GetBitOfByteArray(source, 12, 3) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.TaxSymbolOfRideHandSideOfAmount = !BinaryHelper.GetBitOfByteArray(source, 12, 4) ? ActiveInactive.Inactive : ActiveInactive.Active;
             systemConfiguration.TaxDetailsPrintPosition = BinaryHelper.GetBitOfByteArray(source, 12, 5) ? PrintPosition.BeforeTotalAmount : PrintPosition.AfterTenderAmount;
-            systemConfiguration.TotalTaxAmountPrintActivity = BinaryHelper.GetBitOfByteArray(source, 12, 6) ? ActiveInactive.Inactive : ActiveInactive.Active;
-            systemConfiguration.TotalTaxableAmountOutOfTaxPrintActivity = BinaryHelper.GetBitOfByteArray(source, 12, 7) ? ActiveInactive.Active : ActiveInactive.Inactive;
+            systemConfiguration.TaxAmountSplitPerRatePrintActivity = BinaryHelper.GetBitOfByteArray(source, 12, 6) ? ActiveInactive.Active : ActiveInactive.Inactive;
+            systemConfiguration.TotalTaxAmountPrintActivity = BinaryHelper.GetBitOfByteArray(source, 12, 7) ? ActiveInactive.Active : ActiveInactive.Inactive;
 
-            systemConfiguration.TaxAmountSplitPerRatePrintActivity = BinaryHelper.GetBitOfByteArray(source, 13, 0) ? ActiveInactive.Active : ActiveInactive.Inactive;
+            systemConfiguration.TaxableAmountSplitPerRatePrintActivity = BinaryHelper.GetBitOfByteArray(source, 13, 0) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.TotalTaxableAmountPrintActivity = BinaryHelper.GetBitOfByteArray(source, 13, 1) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.TaxableAmountOutOfTaxSplitPerRatePrintActivity = BinaryHelper.GetBitOfByteArray(source, 13, 2) ? ActiveInactive.Active : ActiveInactive.Inactive;
             systemConfiguration.TotalTaxableAmountOutOfTaxPrintActivity = BinaryHelper.GetBitOfByteArray(source, 13, 3) ? ActiveInactive.Active : ActiveInactive.Inactive;
@@ -340,8 +341,8 @@ namespace ObmeTra.Service
             systemConfiguration.Percent2Rate = BinaryHelper.GetByteRangeAsNumber(source, 42, 43);
 
             systemConfiguration.CalculationModePassword = BinaryHelper.GetByteRangeAsItIs(source, 44, 45);
-            systemConfiguration.ZReportPassword = BinaryHelper.GetByteRangeAsItIs(source, 46, 47);
-            systemConfiguration.TrainingModePassword = BinaryHelper.GetByteRangeAsItIs(source, 48, 49);
+            systemConfiguration.TrainingModePassword = BinaryHelper.GetByteRangeAsItIs(source, 46, 47);
+            systemConfiguration.ZReportPassword = BinaryHelper.GetByteRangeAsItIs(source, 48, 49);
 
 
             systemConfiguration.PlusMinus1Sign = BinaryHelper.GetBitOfByteArray(source, 50, 0) ? PlusMinus.Minus : PlusMinus.Plus;
@@ -350,21 +351,21 @@ namespace ObmeTra.Service
             systemConfiguration.Percent2Sign = BinaryHelper.GetBitOfByteArray(source, 50, 3) ? PlusMinus.Minus : PlusMinus.Plus;
 
             systemConfiguration.HeaderLine1 = BinaryHelper.GetByteRangeAsAscii(source, 51, 75).Trim();
-            systemConfiguration.HeaderLine2 = BinaryHelper.GetByteRangeAsAscii(source, 75, 98).Trim();
+            systemConfiguration.HeaderLine2 = BinaryHelper.GetByteRangeAsAscii(source, 75, 99).Trim();
             systemConfiguration.HeaderLine3 = BinaryHelper.GetByteRangeAsAscii(source, 99, 123).Trim();
-            systemConfiguration.HeaderLine4 = BinaryHelper.GetByteRangeAsAscii(source, 123, 146).Trim();
-            systemConfiguration.HeaderLine5 = BinaryHelper.GetByteRangeAsAscii(source, 147, 170).Trim();
+            systemConfiguration.HeaderLine4 = BinaryHelper.GetByteRangeAsAscii(source, 123, 147).Trim();
+            systemConfiguration.HeaderLine5 = BinaryHelper.GetByteRangeAsAscii(source, 147, 171).Trim();
             systemConfiguration.HeaderLine6 = BinaryHelper.GetByteRangeAsAscii(source, 171, 195).Trim();
 
             systemConfiguration.FooterLine1 = BinaryHelper.GetByteRangeAsAscii(source, 195, 219).Trim();
             systemConfiguration.FooterLine2 = BinaryHelper.GetByteRangeAsAscii(source, 219, 243).Trim();
-            systemConfiguration.FooterLine3 = BinaryHelper.GetByteRangeAsAscii(source, 242, 266).Trim();
+            systemConfiguration.FooterLine3 = BinaryHelper.GetByteRangeAsAscii(source, 243, 267).Trim();
             systemConfiguration.FooterLine4 = BinaryHelper.GetByteRangeAsAscii(source, 267, 291).Trim();
 
             systemConfiguration.PaymentCashName = BinaryHelper.GetByteRangeAsAscii(source, 291, 303).Trim();
-            systemConfiguration.PaymentCheckName = BinaryHelper.GetByteRangeAsAscii(source, 303, 314).Trim();
-            systemConfiguration.PaymentChangeName = BinaryHelper.GetByteRangeAsAscii(source, 315, 326).Trim();
-            systemConfiguration.PaymentCardName = BinaryHelper.GetByteRangeAsAscii(source, 327, 338).Trim();
+            systemConfiguration.PaymentCheckName = BinaryHelper.GetByteRangeAsAscii(source, 303, 315).Trim();
+            systemConfiguration.PaymentChangeName = BinaryHelper.GetByteRangeAsAscii(source, 315, 327).Trim();
+            systemConfiguration.PaymentCardName = BinaryHelper.GetByteRangeAsAscii(source, 327, 339).Trim();
 
             systemConfiguration.ForeignCurrency1 = GetForeignCurrency(new Range(339, 354), source, 1);
             systemConfiguration.ForeignCurrency2 = GetForeignCurrency(new Range(355, 370), source, 2);
@@ -441,6 +442,7 @@ namespace ObmeTra.Service
                     currentIndex = 0;
 
 
+                    departmentDTO.Name = departmentDTO.Name.Trim();
                     departmentDTO.DepartmentID = currentDepartmentID;
                     currentDepartmentID++;
                     departmentDTO.Price = Convert.ToInt32(currentPrice);
@@ -501,6 +503,7 @@ namespace ObmeTra.Service
                 if (LastRange.IsInRange(currentIndex))
                 {
                     currentIndex = 0;
+                    pluDTO.Name = pluDTO.Name.Trim();
                     pluDTO.PluID = currentPLUID;
                     currentPLUID++;
                     pluDTO.Price = Convert.ToInt32(currentPrice);
@@ -560,6 +563,7 @@ namespace ObmeTra.Service
 
                 if (LastRange.IsInRange(currentIndex))
                 {
+                    clerkDTO.Name = clerkDTO.Name.Trim();
                     clerkDTO.ClerkID = currentClerkID;
                     currentClerkID++;
                     result.Clerks.Add(clerkDTO);
@@ -580,7 +584,7 @@ namespace ObmeTra.Service
 
         private void WriteLogoECR120(string pTargetDirectory, ECRLogoConfigurationDTO pLogoConfiguration)
         {
-            if (string.IsNullOrEmpty(pLogoConfiguration.LogoDTO.Filename)) return;
+            if (pLogoConfiguration == null || pLogoConfiguration.LogoDTO == null || string.IsNullOrEmpty(pLogoConfiguration.LogoDTO.Filename)) return;
             var bmp = ImageHelper.RotateBitmap(RotateFlipType.RotateNoneFlipX, new Bitmap(pLogoConfiguration.LogoDTO.Filename));
 
             var imageBytes = ImageHelper.ConvertBitmapToByteArray(bmp);
@@ -701,13 +705,13 @@ namespace ObmeTra.Service
 
             // Pluspreis 1
             var pp1 = pSystemConfiguration.PlusMinus1Price;
-            convOdd = pp1.ToString();
+            convOdd = ConvertHelper.StringToSize(pp1.ToString(), 8, "0", true);
             convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 32, convContent);
 
             // Pluspreis 2
             var pp2 = pSystemConfiguration.PlusMinus2Price;
-            convOdd = pp2.ToString();
+            convOdd = ConvertHelper.StringToSize(pp2.ToString(), 8, "0", true);
             convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 36, convContent);
 
@@ -715,11 +719,11 @@ namespace ObmeTra.Service
 
             // Percent1
             var p1 = pSystemConfiguration.Percent1Rate;
-            convOdd = p1.ToString();
+            convOdd = ConvertHelper.StringToSize(p1.ToString(), 4, "0", true);
             convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 40, convContent);
             var p2 = pSystemConfiguration.Percent2Rate;
-            convOdd = p2.ToString();
+            convOdd = ConvertHelper.StringToSize(p2.ToString(), 4, "0", true);
             convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
             WriteToContent(content, 42, convContent);
 
@@ -827,7 +831,7 @@ namespace ObmeTra.Service
             var convDecReturn = ConvertHelper.StringToByteArrayNative(convDecReturnTemp)[0];
 
 
-            var tempStringRate = pForeigCurrency1.Rate.ToString();
+            var tempStringRate = ConvertHelper.StringToSize(pForeigCurrency1.Rate.ToString(), 8, "0", true);
             var convRate = ConvertHelper.StringToByteArray(tempStringRate, ByteEncoding.Number);
 
             var result = new byte[16];
@@ -1025,12 +1029,12 @@ namespace ObmeTra.Service
             var curCounter = 0;
             foreach (var currentClerk in pConfig.Clerks)
             {
-                currentClerk.Name = ConvertHelper.StringToSize(currentClerk.Name, 12, " ", false);
                 if (string.IsNullOrEmpty(currentClerk.Name))
                 {
                     throw new ArgumentException("Clerkname of entry " + curCounter + " cannot be empty");
                 }
                 if (currentClerk.Name.Length > 12) throw new ArgumentException("Clerkname is too long (max 12 characters)");
+                currentClerk.Name = ConvertHelper.StringToSize(currentClerk.Name, 12, " ", false);
                 if (string.IsNullOrEmpty(currentClerk.Pin)) currentClerk.Pin = "000"; // Default value
                 curCounter++;
             }
@@ -1060,7 +1064,7 @@ namespace ObmeTra.Service
                         binaryWriter.Write(Convert.ToByte("00"));
 
                         // PinCode
-                        currentClerk.Pin = ConvertHelper.StringToSize(currentClerk.Pin, 3, "0", false);
+                        currentClerk.Pin = ConvertHelper.StringToSize(currentClerk.Pin, 3, "0", true);
                         var pos1Con = currentClerk.Pin.Substring(1, 2);
                         var pos2Byte = "0" + currentClerk.Pin.Substring(0, 1);
                         pos1Con = ConvertHelper.HexadecimalToDecimal(pos1Con).ToString();

@@ -1,0 +1,114 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using AlraNix.DTO;
+using AlraNix.Enum;
+using ObmeTra.Service;
+using RalriDor;
+using Xunit;
+
+namespace Tests
+{
+    public class ConfigurationTests : IDisposable
+    {
+        private readonly string mCard = Path.Combine(Path.GetTempPath(), "card-" + Guid.NewGuid());
+        private readonly string mRegisterDir = Path.Combine(Path.GetTempPath(), "register-" + Guid.NewGuid());
+
+        public void Dispose()
+        {
+            foreach (var dir in new[] { mCard, mRegisterDir }.Where(Directory.Exists))
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private ElectronicCashRegisterDTO Register()
+        {
+            var register = TestDataProvider.ECR120WithValidConfiguration;
+            register.FilesystemPath = mRegisterDir;
+            return register;
+        }
+
+        private static long Size(string pDir, string pFile)
+        {
+            return new FileInfo(Path.Combine(pDir, "PRGMODE", pFile)).Length;
+        }
+
+        [Fact]
+        public void ConfigurationWrittenToCardIsReadBackUnchanged()
+        {
+            var register = Register();
+            var system = register.Configuration.SystemConfiguration;
+            system.ZReportPassword = "1234";
+            system.WarningBeepFullElectronicJournalAtStart = ActiveInactive.Active;
+            system.HeaderLine2 = system.FooterLine3 = "Header and footer line 2";
+            system.PaymentCardName = "Credit cards";
+            register.Configuration.ClerkConfiguration.Clerks[0].Pin = "5";
+            var expected = new ECRConfigurationDTO(register.Configuration);
+            expected.ClerkConfiguration.Clerks[0].Pin = "005";
+
+            ServiceFactory.Instance.ECRConfigurationService.WriteConfiguration(register, mCard);
+            var read = ServiceFactory.Instance.ECRConfigurationService.ReadFromDirectory(register, mCard);
+
+            Assert.Equal(expected.ClerkConfiguration.Clerks, read.ClerkConfiguration.Clerks);
+            Assert.Equal(expected.PLUConfiguration.Plus, read.PLUConfiguration.Plus);
+            Assert.Equal(expected.DepartmentConfiguration.Departments, read.DepartmentConfiguration.Departments);
+            Assert.Equal(expected.DepartmentConfiguration.Departments.Select(d => d.DepartmentID * 10 + d.TaxID),
+                read.DepartmentConfiguration.Departments.Select(d => d.DepartmentID * 10 + d.TaxID));
+            read.SystemConfiguration.ConfigurationName = expected.SystemConfiguration.ConfigurationName;
+            Assert.True(expected.SystemConfiguration.Equals(read.SystemConfiguration));
+
+            foreach (var dir in new[] { mCard, mRegisterDir })
+            {
+                Assert.Equal(403, Size(dir, "PRG_MODE.BIN"));
+                Assert.Equal(8 * 16, Size(dir, "PRG_CLK.BIN"));
+                Assert.Equal(40 * 18, Size(dir, "PRG_DEPT.BIN"));
+                Assert.Equal(200 * 18, Size(dir, "PRG_PLU.BIN"));
+                Assert.False(File.Exists(Path.Combine(dir, "PRGMODE", "GRAPHHD.BIN")));
+            }
+        }
+
+        [Fact]
+        public void LogoIsWrittenAsGraphhdBin()
+        {
+            Directory.CreateDirectory(mRegisterDir);
+            var logo = Path.Combine(mRegisterDir, "logo.bmp");
+            using (var bitmap = new Bitmap(384, 192, PixelFormat.Format1bppIndexed))
+            {
+                bitmap.Save(logo, ImageFormat.Bmp);
+            }
+            var register = Register();
+            register.Configuration.LogoConfiguration.LogoDTO = new ECRLogoDTO(logo);
+
+            ServiceFactory.Instance.ECRConfigurationService.WriteConfiguration(register, mCard);
+
+            Assert.Equal(384 / 8 * 192, Size(mCard, "GRAPHHD.BIN"));
+        }
+
+        [Fact]
+        public void ClerkWithoutNameIsRefused()
+        {
+            var register = Register();
+            register.Configuration.ClerkConfiguration.Clerks[3].Name = "";
+            Assert.Throws<ArgumentException>(() => ServiceFactory.Instance.ECRConfigurationService.WriteConfiguration(register, mCard));
+        }
+
+        [Fact]
+        public void CardWithoutProgrammingDataGivesEmptyConfiguration()
+        {
+            Directory.CreateDirectory(mCard);
+            var read = ServiceFactory.Instance.ECRConfigurationService.ReadFromDirectory(Register(), mCard);
+            Assert.Null(read.ClerkConfiguration);
+            Assert.Null(read.SystemConfiguration);
+        }
+
+        [Fact]
+        public void OnlyKnownModelsAreConfigurable()
+        {
+            Assert.True(ServiceFactory.Instance.ECRConfigurationService.IsConfigurable(Register().Model));
+            Assert.False(ServiceFactory.Instance.ECRConfigurationService.IsConfigurable(new ECRModelDTO { Name = "Unknown Model" }));
+        }
+    }
+}
