@@ -11,7 +11,7 @@ namespace AlraNix.DTO
         /// <summary>
         /// used for serialization
         /// </summary>
-        public int ECRModelTypeAsInt;
+        public int ECRModelTypeAsInt { get; set; }
         [Key]
         public long ID { get; set; }
 
