@@ -60,7 +60,8 @@ namespace PriroVo.Dao
             if (!this.Exists(pObject))
                 throw new ArgumentException("Journal with ID: " + pObject.ID + " not exists");
 
-            JournalDTO journal = this.Context.Journals.Attach(pObject);
+            JournalDTO journal = this.GetByID(pObject.ID);
+            this.Context.Entry(journal).CurrentValues.SetValues(pObject);
             this.Context.SaveChanges();
             return journal;
         }
