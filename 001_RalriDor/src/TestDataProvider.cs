@@ -21,7 +21,7 @@ namespace RalriDor
             get
             {
                 ElectronicCashRegisterDTO aResult = ECR120WithValidConfiguration;
-                aResult.Model.Name = "18x";
+                aResult.Model.Name = "ECR-18x";
                 aResult.Configuration.DepartmentConfiguration.DepartmentGroups = new List<DepartmentGroupDTO>();
                 for (int i = 1; i < 9; i++)
                 {
@@ -29,7 +29,7 @@ namespace RalriDor
                     {
                         GroupID = i,
                         Name = "Group " + i,
-                        OutputLocation = OutputLocation.EJ_Receipt,
+                        OutputLocation = OutputLocation.ReceiptPrinter,
                         ID = i
                     });
                 }
@@ -43,7 +43,7 @@ namespace RalriDor
             {
                 ElectronicCashRegisterDTO aResult = CashRegister;
                 aResult.FilesystemPath = TestDataProvider.SingleECR120Directory;
-                aResult.Model.Name = "ecr-120";
+                aResult.Model.Name = "ECR-120";
                 aResult.Configuration = new ECRConfigurationDTO()
                 {
                     ConfigurationName = "new config"
@@ -56,11 +56,11 @@ namespace RalriDor
 
                 for (int i = 1; i <= 8; i++)
                 {
-                    ClerkType type = ClerkType.ClerkWithClerkKey;
+                    ClerkType type = ClerkType.Normal;
                     string pin = "123";
                     if (i % 2 == 0)
                     {
-                        type = ClerkType.ClerkWithPinCode;
+                        type = ClerkType.Training;
                         pin = "321";
                     }
                     aResult.Configuration.ClerkConfiguration.Clerks.Add(new ClerkDTO()
@@ -79,7 +79,7 @@ namespace RalriDor
                     plu.DepartmentID = 1;
                     plu.Name = "PLU " + i;
                     plu.Price = 123;
-                    plu.PluID = i;
+                    plu.PluID = i + 1;
                     aPlus.Add(plu);
                 }
 
@@ -95,7 +95,7 @@ namespace RalriDor
                 for (int i = 1; i <= 40; i++)
                 {
                     DepartmentDTO dep = new DepartmentDTO();
-                    dep.DepartmentID = 1;
+                    dep.DepartmentID = i;
                     string number = (i < 10 ? "0" + i : i.ToString());
                     dep.Name = "Dep " + number;
                     dep.NormalSingle = (i % 2 == 0) ? NormalSingle.Normal : NormalSingle.Single;
@@ -108,22 +108,23 @@ namespace RalriDor
                 ECRSystemConfigurationDTO aSys = new ECRSystemConfigurationDTO();
                 aSys.ConfigurationName = "systemconfig 1";
                 aSys.CalculationModePassword = "0000";
-                aSys.ForeignCurrencyCalculationMode = CalculationMode.ON;
-                aSys.ClerkLoginEachTransaction = Compulsory.Optional;
-                aSys.ClerkSecurityCodeCompulsory = Compulsory.Optional;
+                aSys.ForeignCurrencyCalculationMode = CalculationMode.Multiple;
+                aSys.ClerkLoginEachTransaction = Compulsory.NotCompulsory;
+                aSys.ClerkSecurityCodeCompulsory = Compulsory.NotCompulsory;
                 aSys.ClerkSystemActivity = ActiveInactive.Inactive;
                 aSys.DateFormat = DateFormat.DDMMYY;
                 aSys.DatePrintActivity = ActiveInactive.Active;
-                aSys.DecimalPointPosition = DecimalPointPosition.TwoDecimals;
-                aSys.ElectronicJournalInputMode = ElectronicJournalInputMode.Full;
+                aSys.DecimalPointPosition = DecimalPointPosition.Xxx;
+                aSys.ElectronicJournalInputMode = ElectronicJournalInputMode.FullRegistration;
                 aSys.ElectronicJournalPrintMode = NormalCompressed.Compressed;
-                aSys.EuropeanRoundingMode = EuropeanRoundingMode.ON;
+                aSys.EuropeanRoundingMode = EuropeanRoundingMode.SwitzerlandRounding;
                 aSys.FooterLine1 = "Footer1";
                 aSys.FooterLine2 = "Footer2";
                 aSys.FooterLine3 = "Footer3";
                 aSys.FooterLine4 = "Footer4";
                 aSys.ForeignCurrency1 = new ForeignCurrencyDTO()
                 {
+                    ForeignCurrencyID = 1,
                     DecimalPointCurrency = 2,
                     Name = "Fremd1",
                     Rate = 2,
@@ -131,6 +132,7 @@ namespace RalriDor
                 };
                 aSys.ForeignCurrency2 = new ForeignCurrencyDTO()
                 {
+                    ForeignCurrencyID = 2,
                     DecimalPointCurrency = 2,
                     Name = "Fremd2",
                     Rate = 2,
@@ -138,6 +140,7 @@ namespace RalriDor
                 };
                 aSys.ForeignCurrency3 = new ForeignCurrencyDTO()
                 {
+                    ForeignCurrencyID = 3,
                     DecimalPointCurrency = 2,
                     Name = "Fremd3",
                     Rate = 2,
@@ -145,13 +148,14 @@ namespace RalriDor
                 };
                 aSys.ForeignCurrency4 = new ForeignCurrencyDTO()
                 {
+                    ForeignCurrencyID = 4,
                     DecimalPointCurrency = 2,
                     Name = "Fremd4",
                     Rate = 2,
                     DecimalPointReturn = 1
                 };
-                aSys.ForeignCurrencyCalculationMode = CalculationMode.OFF;
-                aSys.FractionRoundingMode = FractionRoundingMode.Round;
+                aSys.ForeignCurrencyCalculationMode = CalculationMode.Devide;
+                aSys.FractionRoundingMode = FractionRoundingMode.RoundOff;
                 aSys.GtonZReportPrint = ActiveInactive.Active;
                 aSys.GraphicalHeaderPrint = ActiveInactive.Inactive;
                 aSys.HeaderLine1 = "header1";
@@ -160,10 +164,10 @@ namespace RalriDor
                 aSys.HeaderLine4 = "header4";
                 aSys.HeaderLine5 = "header5";
                 aSys.HeaderLine6 = "header6";
-                aSys.JournalActivity = JournalActivity.Journal;
+                aSys.JournalActivity = JournalActivity.Standard;
                 aSys.Language = Language.English;
-                aSys.LineDistanceMode = LineDistanceMode.Specific;
-                aSys.MemorySharing = MemorySharing.Plu;
+                aSys.LineDistanceMode = LineDistanceMode.One;
+                aSys.MemorySharing = MemorySharing.TwohundredPLU;
                 aSys.MultipleReceiptActivity = ActiveInactive.Inactive;
                 aSys.NoSalePrint = ActiveInactive.Active;
                 aSys.OpenOnNoSale = ActiveInactive.Active;
@@ -178,13 +182,13 @@ namespace RalriDor
                 aSys.Percent2Sign = PlusMinus.Minus;
                 aSys.PlusMinus1Price = 1234;
                 aSys.PlusMinus2Price = 1234;
-                aSys.PowerSaveMode = PowerSaveMode.DisplayFullBacklightKeyVoltLight;
+                aSys.PowerSaveMode = PowerSaveMode.FiveteenMinutes;
                 aSys.TotalTaxAmountPrintActivity = ActiveInactive.Active;
-                aSys.PrinterFontSize = FontSize.Small;
+                aSys.PrinterFontSize = FontSize.SmallSize;
                 aSys.RefundTotalOnZReport = ActiveInactive.Active;
                 aSys.SubtotalWhenSubtotalPressed = ActiveInactive.Active;
-                aSys.TaxCalculationMode = TaxCalculationMode.LongTermAveragingFirstThenRounding;
-                aSys.TaxDetailsPrintPosition = PrintPosition.LineSkip;
+                aSys.TaxCalculationMode = TaxCalculationMode.AddOnTax;
+                aSys.TaxDetailsPrintPosition = PrintPosition.AfterTenderAmount;
                 aSys.TaxRate1 = new TaxRateDTO()
                 {
                     Rate = 19000,
@@ -207,7 +211,7 @@ namespace RalriDor
                 };
                 aSys.TaxAmountSplitPerRatePrintActivity = ActiveInactive.Active;
                 aSys.TaxSymbolOfRideHandSideOfAmount = ActiveInactive.Active;
-                aSys.TimeFormat = TimeFormat.twelveHours;
+                aSys.TimeFormat = TimeFormat.TwelveHours;
                 aSys.TimePrintActivity = ActiveInactive.Active;
                 aSys.TotalTaxableAmountOutOfTaxPrintActivity = ActiveInactive.Active;
                 aSys.TrainingModePassword = "0000";
@@ -233,7 +237,7 @@ namespace RalriDor
 
      /// <summary>
     /// key=manufactur, value=Dictionary mit key= Devicemodel und value= pathTOFilesytem.
-    /// Mit TestDataProvider.FileDirDictionarys[Manufacturer.Sampos]["ECR-18x_c"] erhaelt man den Pfad zum Root in der TestData directory
+    /// Mit TestDataProvider.FileDirDictionarys[Manufacturer.Gallalia]["ECR-18x_c"] erhaelt man den Pfad zum Root in der TestData directory
     /// </summary>
         public static Dictionary<Manufacturer,Dictionary<string,string>> FileDirDictionarys
         {
@@ -241,10 +245,10 @@ namespace RalriDor
             {
                 Dictionary<Manufacturer, Dictionary<string, string>> aResult = new Dictionary<Manufacturer, Dictionary<string, string>>();
                 Dictionary<string, string> aSam4sCash = new Dictionary<string, string>();
-                aResult.Add(AlraNix.Enum.Manufacturer.Sam4SElektronika, aSam4sCash);
+                aResult.Add(AlraNix.Enum.Manufacturer.Obnevel, aSam4sCash);
                 Dictionary<string, string> aSamposCash = new Dictionary<string, string>();
                 aSamposCash.Add("ECR-18x_c", "TestData/Sampos/ECR-18x/3");
-                aResult.Add(AlraNix.Enum.Manufacturer.Sampos, aSamposCash);
+                aResult.Add(AlraNix.Enum.Manufacturer.Gallalia, aSamposCash);
           
                                   
                 return aResult;
@@ -266,10 +270,18 @@ namespace RalriDor
             }
         }
 
+        /// <summary>
+        /// forgets the manufacturers handed out so far (TestHelper.ResetDatabase: the database that held them is gone)
+        /// </summary>
+        internal static void ForgetManufacturer()
+        {
+            mManufacturer = null;
+        }
+
         private static void InitManufacturer()
         {
             ManufacturerDTO sam = new ManufacturerDTO();
-            sam.AsEnum = AlraNix.Enum.Manufacturer.Sampos;
+            sam.AsEnum = AlraNix.Enum.Manufacturer.Gallalia;
             sam.ID = 1;
             sam.Name = "Sampos";
             sam.ECRModels = new List<ECRModelDTO>();
@@ -277,26 +289,26 @@ namespace RalriDor
             {
                 BelongsToManufacturer = sam,
                 Name = "ECR-120",
-                ECRModelType = ECRModelType.Known
+                ECRModelType = ECRModelType.CashRegister
             };
             ECRModelDTO ecr18 = new ECRModelDTO()
             {
                 BelongsToManufacturer = sam,
                 Name = "ECR-18x",
-                ECRModelType = ECRModelType.Known
+                ECRModelType = ECRModelType.CashRegister
             };
             ECRModelDTO unknownModel = new ECRModelDTO()
             {
                 BelongsToManufacturer = sam,
                 Name = "Unknown Model",
-                ECRModelType = ECRModelType.Unknown
+                ECRModelType = ECRModelType.UnknownModel
             };
             sam.ECRModels.Add(ecr120);
             sam.ECRModels.Add(ecr18);
             sam.ECRModels.Add(unknownModel);
 
             ManufacturerDTO sam4 = new ManufacturerDTO();
-            sam4.AsEnum = AlraNix.Enum.Manufacturer.Sam4SElektronika;
+            sam4.AsEnum = AlraNix.Enum.Manufacturer.Obnevel;
             sam4.ID = 2;
             sam4.Name = "Sam4s";
             sam4.ECRModels = new List<ECRModelDTO>();
@@ -305,19 +317,19 @@ namespace RalriDor
             {
                 BelongsToManufacturer = sam4,
                 Name = "Plusbox",
-                ECRModelType = ECRModelType.Known
+                ECRModelType = ECRModelType.CashRegister
             };
             ECRModelDTO er94x = new ECRModelDTO()
             {
                 BelongsToManufacturer = sam4,
                 Name = "ER-94x",
-                ECRModelType = ECRModelType.Known
+                ECRModelType = ECRModelType.CashRegister
             };
             ECRModelDTO unknownModel1 = new ECRModelDTO()
             {
                 BelongsToManufacturer = sam4,
                 Name = "Unknown Model",
-                ECRModelType = ECRModelType.Unknown
+                ECRModelType = ECRModelType.UnknownModel
             };
             sam4.ECRModels.Add(psb);
             sam4.ECRModels.Add(er94x);
@@ -427,10 +439,10 @@ namespace RalriDor
         {
             
             ECRModelDTO aModel = new ECRModelDTO();
-            aModel.ECRModelType = ECRModelType.Known;
+            aModel.ECRModelType = ECRModelType.CashRegister;
             aModel.BelongsToManufacturer = new ManufacturerDTO();
-            aModel.BelongsToManufacturer.AsEnum = AlraNix.Enum.Manufacturer.Sampos;
-            aModel.BelongsToManufacturer.Name = AlraNix.Enum.Manufacturer.Sampos.ToString();
+            aModel.BelongsToManufacturer.AsEnum = AlraNix.Enum.Manufacturer.Gallalia;
+            aModel.BelongsToManufacturer.Name = AlraNix.Enum.Manufacturer.Gallalia.ToString();
             aModel.Name = "ECR 18x";
             mModel = aModel;
         }
@@ -818,7 +830,7 @@ namespace RalriDor
             CategorieDTO all = new CategorieDTO()
             {
                 Name = "All",
-                CategoryType = CategoryType.CashRegister,
+                CategoryType = CategoryType.RootCategory,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>()
                 {
                     new DatafieldDescriptionOrderDTO()
@@ -836,7 +848,7 @@ namespace RalriDor
             CategorieDTO receipt = new CategorieDTO()
             {
                 Name = "Receipt",
-                CategoryType = CategoryType.Receipt,
+                CategoryType = CategoryType.P1,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>(),
                 Description = "Descr1",
                 PRange = new PRangeDTO()
@@ -846,7 +858,7 @@ namespace RalriDor
 
                     }
             };
-            all.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
+            receipt.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
             {
                 DatafieldDescription = new DatafieldDescriptionDTO()
                 {
@@ -858,7 +870,7 @@ namespace RalriDor
             CategorieDTO tax = new CategorieDTO()
             {
                 Name = "Tax",
-                CategoryType = CategoryType.ReceiptRecords,
+                CategoryType = CategoryType.P2_Range,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>(),
                 Description = "Descr1",
                 PRange = new PRangeDTO()
@@ -868,7 +880,7 @@ namespace RalriDor
 
                 }
             };
-            all.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
+            tax.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
             {
                 DatafieldDescription = new DatafieldDescriptionDTO()
                 {
@@ -879,7 +891,7 @@ namespace RalriDor
             CategorieDTO unknownRecords = new CategorieDTO()
             {
                 Name = "Unknown of all",
-                CategoryType = CategoryType.ReceiptUnknownRecords,
+                CategoryType = CategoryType.UnknownCategory,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>(),
                 Description = "Descr1",
                 PRange = new PRangeDTO()
@@ -889,7 +901,7 @@ namespace RalriDor
 
                 }
             };
-            all.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
+            unknownRecords.DatafieldDescriptions.Add(new DatafieldDescriptionOrderDTO()
             {
                 DatafieldDescription = new DatafieldDescriptionDTO()
                 {
@@ -900,7 +912,7 @@ namespace RalriDor
             CategorieDTO payment = new CategorieDTO()
             {
                 Name = "Payment",
-                CategoryType = CategoryType.ReceiptRecords,
+                CategoryType = CategoryType.P2_Range,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>()
                 {
                     new DatafieldDescriptionOrderDTO()
@@ -925,7 +937,7 @@ namespace RalriDor
             CategorieDTO plus = new CategorieDTO()
             {
                 Name = "PLU +",
-                CategoryType = CategoryType.ReceiptRecords,
+                CategoryType = CategoryType.P2_Range,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>()
                 {
                     new DatafieldDescriptionOrderDTO()
@@ -949,7 +961,7 @@ namespace RalriDor
             CategorieDTO dep = new CategorieDTO()
             {
                 Name = "Department +",
-                CategoryType = CategoryType.ReceiptRecords,
+                CategoryType = CategoryType.P2_Range,
                 DatafieldDescriptions = new List<DatafieldDescriptionOrderDTO>()
                 {
                     new DatafieldDescriptionOrderDTO()

@@ -2,7 +2,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.draw;
 using AlraNix.DTO;
-using AlraNix.Log;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -90,7 +89,7 @@ namespace ObmeTra.Service
                 var exportFiles = new List<FileInfo>();
                 switch (pParameter.ExportFileFormat)
                 {
-                    case ExportFileFormat.TXT:
+                    case ExportFileFormat.Txt:
                         {
                             var journalDto = PrepareAndLoadJournals(pParameter);
                             exportFiles.AddRange(TXTExport(journalDto, exportDir));
@@ -102,7 +101,7 @@ namespace ObmeTra.Service
                             exportFiles.AddRange(IDEAExport(journalDto, exportDir, pParameter));
                             break;
                         }
-                    case ExportFileFormat.Binaerdaten:
+                    case ExportFileFormat.BinExport:
                         {
                             exportFiles.AddRange(BinaryExport(exportDir, pParameter));
                             break;
@@ -199,10 +198,10 @@ namespace ObmeTra.Service
 
             switch (pParameter.FilterType)
             {
-                case FilterType.Date:
+                case FilterType.ByDate:
                     pJournal = ServiceFactory.Instance.FilterService.FilterJournalByDate(pJournal, pParameter.DateFrom, pParameter.DateTo);
                     break;
-                case FilterType.ReceiptNumber:
+                case FilterType.ByBonNumber:
                     pJournal = ServiceFactory.Instance.FilterService.FilterJournalByBonNumber(pJournal, pParameter.ReceiptNumberFrom, pParameter.ReceiptNumberTo);
                     break;
                 default:
@@ -316,7 +315,7 @@ namespace ObmeTra.Service
 
             foreach (var c in categories)
             {
-                if (c.CategoryType == CategoryType.P12Node)
+                if (c.CategoryType == CategoryType.P1)
                 {
                     var p1p2 = c.PRange.HexFrom + ";";
 
@@ -330,7 +329,7 @@ namespace ObmeTra.Service
 
                     foreach (var childCategorie in c.Children)
                     {
-                        if (childCategorie.CategoryType == CategoryType.DataNode)
+                        if (childCategorie.CategoryType == CategoryType.P2_Range)
                         {
                             var row = p1p2;
                             row += childCategorie.PRange.HexFrom + ";";
@@ -392,10 +391,10 @@ namespace ObmeTra.Service
             title.ExtraParagraphSpace = 20;
 
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
-            var seperator = new LineSeparator(1f, 100f, BaseColor.BLACK, Element.ALIGN_LEFT, 0);
+            doc.Add(Chunk.Newline);
+            var seperator = new LineSeparator(1f, 100f, BaseColor.Black, Element.ALIGN_LEFT, 0);
             doc.Add(seperator);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
 
             var dateForm = FormatDate(pParameter.DateFrom);
             var dateTo = FormatDate(pParameter.DateTo);
@@ -417,7 +416,7 @@ namespace ObmeTra.Service
             title = new Paragraph("Kassendaten");
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
             PdfPTable registerTable = new PdfPTable(2);
             registerTable.AddCell("Konvertierungstool Softwareversion");
             registerTable.AddCell(ConfigurationManager.AppSettings.Get("Version"));
@@ -439,14 +438,14 @@ namespace ObmeTra.Service
             title = new Paragraph("Journal-Filter");
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
             var filterTable = new PdfPTable(2);
-            if (pParameter.FilterType == FilterType.Date)
+            if (pParameter.FilterType == FilterType.ByDate)
             {
                 filterTable.AddCell("Ausgewählter Zeitraum");
                 filterTable.AddCell(dateForm + " - " + dateTo);
             }
-            else if (pParameter.FilterType == FilterType.ReceiptNumber)
+            else if (pParameter.FilterType == FilterType.ByBonNumber)
             {
                 filterTable.AddCell("Ausgewählter Bonintervall");
                 filterTable.AddCell(pParameter.ReceiptNumberFrom + " - " + pParameter.ReceiptNumberTo);
@@ -463,7 +462,7 @@ namespace ObmeTra.Service
             title = new Paragraph("Validationsregeln");
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
             var validateTable = new PdfPTable(2);
 
             validateTable.AddCell("Bon-Nummern");
@@ -480,7 +479,7 @@ namespace ObmeTra.Service
             title = new Paragraph("Dateien");
             title.Alignment = Element.ALIGN_LEFT;
             doc.Add(title);
-            doc.Add(Chunk.NEWLINE);
+            doc.Add(Chunk.Newline);
             var filesTable = new PdfPTable(2);
             filesTable.AddCell("Binarys/*.*");
             filesTable.AddCell("Originaldaten aus der Kasse. Kann wieder in das konvertierungstool zurückgeladen werden");
@@ -592,7 +591,7 @@ namespace ObmeTra.Service
 
                     if (ServiceFactory.Instance.ReceiptService.IsFinancialZ1Report(receipt))
                     {
-                        belongsToReport = ServiceFactory.Instance.ReceiptService.FindPositionOfNextReport(pReceipts, bonIdInternal, ReportType.X2);
+                        belongsToReport = ServiceFactory.Instance.ReceiptService.FindPositionOfNextReport(pReceipts, bonIdInternal, ReportType.Z2);
                     }
 
 
@@ -612,7 +611,7 @@ namespace ObmeTra.Service
                 else
                 {
                     zReportNumber = 0;
-                    belongsToReport = ServiceFactory.Instance.ReceiptService.FindPositionOfNextReport(pReceipts, bonIdInternal, ReportType.X1);
+                    belongsToReport = ServiceFactory.Instance.ReceiptService.FindPositionOfNextReport(pReceipts, bonIdInternal, ReportType.Z1);
                 }
 
                 umsatz_kasse = umsatz_kasse.Replace(".", DECIMAL_SYMBOL);

@@ -7,11 +7,17 @@ namespace RalriDor.TestData
 {
     public static class TestHelper
     {
+        /// <summary>
+        /// an empty database again: a new shared context, through which the database is deleted and created anew
+        /// </summary>
         public static void ResetDatabase()
         {
             DatabaseContext.Instance.Context.Database.Connection.Close();
-            File.Delete("PriroVo.Database.EFContext.sdf");
-            File.Copy("EmtpyDB.sdf", "PriroVo.Database.EFContext.sdf");
+            DatabaseContext.Instance.Context.Dispose();
+            DatabaseContext.Instance.Context = new EFContext();
+            DatabaseContext.Instance.Context.Database.Delete();
+            DatabaseContext.Instance.Context.Database.Create();
+            TestDataProvider.ForgetManufacturer();
         }
     }
 }
