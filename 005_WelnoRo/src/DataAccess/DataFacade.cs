@@ -358,7 +358,9 @@ namespace WelnoRo.DataAccess
             {
                 dto = new ECRClerkConfigurationDTO(dto);
             }
-            ServiceFactory.Instance.TemplateService.StoreConfigurationTemplate(dto, pUpdate);
+            // The stored template's ID is written back, so a template saved under a new name does
+            // not keep its source's ID.
+            pConfig.ID = ServiceFactory.Instance.TemplateService.StoreConfigurationTemplate(dto, pUpdate).ID;
         }
 
         public ECRDepartmentConfigurationVM SaveDepartmentConfiguration(ECRDepartmentConfigurationVM pConfig, bool pUpdate = false)
@@ -372,13 +374,13 @@ namespace WelnoRo.DataAccess
         public void SavePluConfiguration(ECRPLUConfigurationVM pConfig, bool pUpdate = false)
         {
             ECRPLUConfigurationDTO dto = pConfig.ToDataTransferObject();
-            ServiceFactory.Instance.TemplateService.StoreConfigurationTemplate(dto, pUpdate);
+            pConfig.ID = ServiceFactory.Instance.TemplateService.StoreConfigurationTemplate(dto, pUpdate).ID;
         }
 
         public void SaveSystemConfiguration(ECRSystemConfigurationVM pConfig, bool pUpdate = false)
         {
             ECRSystemConfigurationDTO dto = pConfig.ToDataTransferObject();
-            ServiceFactory.Instance.TemplateService.StoreConfigurationTemplate(dto, pUpdate);
+            pConfig.ID = ServiceFactory.Instance.TemplateService.StoreConfigurationTemplate(dto, pUpdate).ID;
         }
 
         public void UpdateSystemConfiguration(ECRSystemConfigurationVM pSystemConfiguration, bool pUpdate = false)

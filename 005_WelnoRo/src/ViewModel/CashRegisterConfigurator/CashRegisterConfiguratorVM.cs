@@ -17,6 +17,7 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator
             InitCommands();
             InitTemplates();
             DriveSelection = new DriveSelectionVM(DriveType.Removable, "");
+            Logo = new LogoVM();
         }
         private void InitTemplates()
         {
@@ -42,8 +43,8 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator
         private void GenerateExecute(object pObj)
         {
             string nSelectedDrive = DriveSelection.SelectedDrive;
-            DriveInfo driveInfo = new DriveInfo(nSelectedDrive);
-            if (!driveInfo.IsReady)
+            // No drive chosen (or the drive dialog cancelled) counts as a drive that is not ready.
+            if (string.IsNullOrEmpty(nSelectedDrive) || !new DriveInfo(nSelectedDrive).IsReady)
             {
                 MessageBox.Show(LanguageManager.LanguageManager.GetValueByName("Error_DriveNotReady"));
                 return;
@@ -55,6 +56,7 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator
                 CurrentECR.SetDepartmentConfiguration(DepartmentTemplates.SelectedItem);
                 CurrentECR.SetSystemConfiguration(SystemTemplates.SelectedItem);
                 CurrentECR.SetPluConfiguration(PluTemplates.SelectedItem);
+                CurrentECR.SetLogoConfiguration(Logo);
                 DataFacade.Instance.ApplyConfiguration(DriveSelection.SelectedDrive, CurrentECR);
             }
             catch (Exception)
@@ -143,6 +145,14 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator
             {
                 return;
             }
+            // No register selected: both pages stay hidden instead of reading a null register.
+            if (Me.CurrentECR == null)
+            {
+                Me.SetAllViewsCollapsed();
+                return;
+            }
+            Me.CurrentECR.LoadCurrentConfiguration();
+            Me.DriveSelection.RefreshDrives();
             Me.SetCurrentConfigurations();
             Me.SelectCurrentConfigurations();
             Me.SetViewByECRModel();
@@ -194,7 +204,24 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator
         }
         public void SetECR(ElectronicCashRegisterVM pECR)
         {
+            // The same register again raises no change callback, so it is reloaded here.
+            if (pECR == CurrentECR)
+            {
+                CurrentECRChangedCallback(this, new DependencyPropertyChangedEventArgs());
+                return;
+            }
             CurrentECR = pECR;
         }
+
+        /// <summary>
+        /// The logo written with the configuration; both pages bind their logo path box to it.
+        /// </summary>
+        public LogoVM Logo
+        {
+            get { return (LogoVM)GetValue(LogoProperty); }
+            set { SetValue(LogoProperty, value); }
+        }
+        public static readonly DependencyProperty LogoProperty =
+            DependencyProperty.Register("Logo", typeof(LogoVM), typeof(CashRegisterConfiguratorVM), new UIPropertyMetadata(null));
     }
 }

@@ -356,6 +356,22 @@ namespace WelnoRo.ViewModel.Common
             {
                 DataTransferObject.NegativeEntry = NegativeEntry.GetEnum();
             }
+            if (NegativeTotal != null)
+            {
+                DataTransferObject.NegativeTotal = NegativeTotal.GetEnum();
+            }
+            if (TaxExemption != null)
+            {
+                DataTransferObject.TaxExemption = TaxExemption.GetEnum();
+            }
+            if (Po != null)
+            {
+                DataTransferObject.Po = Po.GetEnum();
+            }
+            if (ExtraInvoice != null)
+            {
+                DataTransferObject.ExtraInvoice = ExtraInvoice.GetEnum();
+            }
             return DataTransferObject;
         }
         protected sealed override void SetValues(ClerkDTO pClerk)
@@ -379,6 +395,11 @@ namespace WelnoRo.ViewModel.Common
             Return.SelectValue(pClerk.Return);
             Void.SelectValue(pClerk.Void);
             NegativeEntry.SelectValue(pClerk.NegativeEntry);
+            AllVoid.SelectValue(pClerk.AllVoid);
+            NegativeTotal.SelectValue(pClerk.NegativeTotal);
+            TaxExemption.SelectValue(pClerk.TaxExemption);
+            Po.SelectValue(pClerk.Po);
+            ExtraInvoice.SelectValue(pClerk.ExtraInvoice);
             this.DataTransferObject = pClerk;
             this.OriginalDataTransferObject = new ClerkDTO(pClerk);
         

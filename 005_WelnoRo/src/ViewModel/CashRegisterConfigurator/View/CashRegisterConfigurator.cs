@@ -42,7 +42,7 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator.View
             var dlg = new OpenFileDialog
             {
                 FileName = "Image",
-                DefaultExt = ".txt",
+                DefaultExt = ".bmp",
                 Filter = "Images (.bmp)|*.bmp"
             };
 

@@ -40,7 +40,7 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator.View {
         private static string ShowImageSelection() {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.FileName = "Image";
-            dlg.DefaultExt = ".txt"; 
+            dlg.DefaultExt = ".bmp"; 
             dlg.Filter = "Images (.bmp)|*.bmp"; 
             bool? result = dlg.ShowDialog();
             string path = "";
