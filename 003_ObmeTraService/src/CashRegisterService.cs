@@ -3,13 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using log4net;
-using AlraNix.Delegates.Writer;
 using AlraNix.DTO;
 using AlraNix.Enum;
-using AlraNix.Exception;
-using AlraNix.Xml;
 using AlraNix.Helper;
-using AlraNix.DataContainer;
 using PriroVo;
 using PriroVo.Dao.Interface;
 using ObmeTra.Service.ServiceContract;
@@ -85,7 +81,7 @@ namespace ObmeTra.Service
                 {
                     Log.Info("Initfile of cashregister found");
                     result = this.ParseInitFile(pDir + "INITFILE.INI");
-                    result.Model = ServiceFactory.Instance.ManufacturerService.GetUnknownModelByManufacturer(Manufacturer.GALLALIA);
+                    result.Model = ServiceFactory.Instance.ManufacturerService.GetUnknownModelByManufacturer(Manufacturer.Gallalia);
                     try
                     {
                         result.Journals = ServiceFactory.Instance.JournalService.FromDirectory(pDir, false);                        
