@@ -154,9 +154,8 @@ namespace WelnoRo.ViewModel.Common
         }
 
         /// <summary>
-        /// Writes the edited values, the journals and the configuration (FillConfiguration) into
-        /// the DTO. A configuration always carries a logo configuration, since the configuration
-        /// writer reads its logo unchecked.
+        /// Writes the edited values, the journals and the configuration (FillConfiguration, which
+        /// always includes a logo configuration) into the DTO.
         /// </summary>
         public override ElectronicCashRegisterDTO ToDataTransferObject()
         {
@@ -175,10 +174,6 @@ namespace WelnoRo.ViewModel.Common
             }
             DataTransferObject.Journals = Journals.Select(j => j.ToDataTransferObject()).ToList();
             FillConfiguration(DataTransferObject);
-            if (DataTransferObject.Configuration != null && DataTransferObject.Configuration.LogoConfiguration == null)
-            {
-                DataTransferObject.Configuration.LogoConfiguration = new ECRLogoConfigurationDTO { LogoDTO = new ECRLogoDTO() };
-            }
             return DataTransferObject;
         }
 

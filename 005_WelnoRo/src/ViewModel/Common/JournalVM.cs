@@ -68,15 +68,14 @@ namespace WelnoRo.ViewModel.Common
         /// </summary>
         public void LoadJournal(bool pApplyFilter)
         {
-            JournalDTO loaded = DataFacade.Instance.LoadJournal(DataTransferObject);
-            loaded.BelongsToECR = DataTransferObject.BelongsToECR;
-            DataTransferObject = loaded;
+            // Only the receipts are taken over: the stored journal (its ID) stays the wrapped DTO.
+            DataTransferObject.Receipts = DataFacade.Instance.LoadJournal(DataTransferObject).Receipts;
             if (pApplyFilter && mFilter != null)
             {
                 FilterByCategory(mFilter);
                 return;
             }
-            ShowReceipts(loaded.Receipts);
+            ShowReceipts(DataTransferObject.Receipts);
         }
 
         public void FilterByCategory(CategoryVM pCategory)
