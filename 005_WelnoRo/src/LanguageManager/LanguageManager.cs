@@ -4,6 +4,7 @@
  * the key itself back.
  */
 using System.Resources;
+using AlraNix.DTO;
 using WelnoRo.Localization;
 using WelnoRo.ViewModel.Common;
 
@@ -31,6 +32,14 @@ namespace WelnoRo.LanguageManager
         /// Category captions are keyed "Categorie_" + name, spaces turned into "_".
         /// </summary>
         public static string GetCaptionFromCategory(CategoryVM pCategory)
+        {
+            return GetValueByName("Categorie_" + (pCategory.Name ?? "").Replace(" ", "_"));
+        }
+
+        /// <summary>
+        /// The same caption for a category DTO (receipts and records of a journal).
+        /// </summary>
+        public static string GetCaptionFromCategory(CategorieDTO pCategory)
         {
             return GetValueByName("Categorie_" + (pCategory.Name ?? "").Replace(" ", "_"));
         }

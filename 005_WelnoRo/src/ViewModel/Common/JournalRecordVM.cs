@@ -1,5 +1,5 @@
 /*
- * One record (line) of a receipt: its category and its typed fields.
+ * One record (line) of a receipt: the caption of its category and its typed fields.
  */
 using System.Collections.ObjectModel;
 using AlraNix.DTO;
@@ -12,7 +12,7 @@ namespace WelnoRo.ViewModel.Common
         public JournalRecordVM(JournalRecordDTO pRecord)
         {
             DataTransferObject = pRecord;
-            Category = pRecord.Categorie != null ? new CategoryVM(pRecord.Categorie) : new CategoryVM();
+            CategoryCaption = pRecord.Categorie != null ? LanguageManager.LanguageManager.GetCaptionFromCategory(pRecord.Categorie) : "";
             Fields = new ObservableCollection<JournalRecordFieldVM>();
             if (pRecord.TypedFields != null)
             {
@@ -25,7 +25,7 @@ namespace WelnoRo.ViewModel.Common
         #endregion
 
         #region Properties
-        public CategoryVM Category { get; private set; }
+        public string CategoryCaption { get; private set; }
 
         public ObservableCollection<JournalRecordFieldVM> Fields { get; private set; }
         #endregion

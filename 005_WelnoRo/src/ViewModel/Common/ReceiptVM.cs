@@ -18,7 +18,7 @@ namespace WelnoRo.ViewModel.Common
             ReceiptNumber = pReceipt.ReceiptNumber;
             DateTime = pReceipt.DateTime;
             ClerkName = pReceipt.ClerkName;
-            Category = pReceipt.Categorie != null ? new CategoryVM(pReceipt.Categorie) : new CategoryVM();
+            CategoryCaption = pReceipt.Categorie != null ? LanguageManager.LanguageManager.GetCaptionFromCategory(pReceipt.Categorie) : "";
             Records = new ObservableCollection<JournalRecordVM>((pReceipt.Records ?? Enumerable.Empty<JournalRecordDTO>()).Select(r => new JournalRecordVM(r)));
         }
         #endregion
@@ -30,7 +30,7 @@ namespace WelnoRo.ViewModel.Common
 
         public string ClerkName { get; private set; }
 
-        public CategoryVM Category { get; private set; }
+        public string CategoryCaption { get; private set; }
 
         public ObservableCollection<JournalRecordVM> Records { get; private set; }
         #endregion
