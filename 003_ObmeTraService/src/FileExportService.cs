@@ -122,9 +122,17 @@ namespace ObmeTra.Service
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Beim Exportieren ist ein Fehler passiert: " + ex.Message);
+                ShowExportError(ex);
             }
             return null;
+        }
+
+        /// <summary>
+        /// shows the error of an export; kept apart from Export, so that Export runs where PresentationFramework is missing (Mono)
+        /// </summary>
+        private static void ShowExportError(Exception pException)
+        {
+            MessageBox.Show("Beim Exportieren ist ein Fehler passiert: " + pException.Message);
         }
 
         private string ExportDir
@@ -335,7 +343,7 @@ namespace ObmeTra.Service
                             row += childCategorie.PRange.HexFrom + ";";
                             row += childCategorie.Name;
 
-                            if (childCategorie.DatafieldDescriptions != null)
+                            if (childCategorie.DatafieldDescriptions != null && childCategorie.DatafieldDescriptions.Count > 0)
                             {
                                 row += ";";
                                 int count = 1;
@@ -730,7 +738,7 @@ namespace ObmeTra.Service
                         line = receipt.DateTime.Date.ToShortDateString() + ";";
                         line += IDEABinOutputJournalRecordDTOToLine(record);
 
-                        if (record.PlainFields != null && record.PlainFields.Count > 0 && record.PlainFields.Count + 3 < BIN_COLUMN_HEADER_COUNT)
+                        if (record.PlainFields != null && record.PlainFields.Count + 3 < BIN_COLUMN_HEADER_COUNT)
                         {
                             line += COLUMN_DELIMITER;
                         }
