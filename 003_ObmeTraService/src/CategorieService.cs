@@ -14,6 +14,8 @@ namespace ObmeTra.Service
     public class CategorieService : AService, ICategorieService
     {
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+        /// <summary>the category model shipped with the program, loaded when the database holds no root category</summary>
+        private static readonly string CATEGORY_MODEL_FILE = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Categories", "CategoryModel.txt");
 
         public CategorieDTO GetFieldDefinitions(CategorieDTO pCategorie)
         {
@@ -33,6 +35,7 @@ namespace ObmeTra.Service
             Log.Info("trying to get root-categorie");
             try
             {
+                LoadModelIfMissing();
                 return DaoFactory.Instance.CategorieDao.GetRoot();
             }
             catch (Exception ex)
@@ -87,6 +90,7 @@ namespace ObmeTra.Service
             Log.Info("Trying to resolve Categorie 1"); 
             try
             {
+                LoadModelIfMissing();
                 CategorieDTO categoryFoundByP1P2 = SearchByP1P2(pP1, pP2, pManufacturer);
                 Log.Info("Returning Categorie: " + categoryFoundByP1P2);
                 return categoryFoundByP1P2;
@@ -142,6 +146,7 @@ namespace ObmeTra.Service
             Log.Info("ServiceMethodCall. Fetching all Categories");
             try
             {
+                LoadModelIfMissing();
                 return DaoFactory.Instance.CategorieDao.GetAll();
             }
             catch (Exception ex)
@@ -271,6 +276,15 @@ namespace ObmeTra.Service
         }
         #region Private
 
+        private void LoadModelIfMissing()
+        {
+            if (DaoFactory.Instance.CategorieDao.GetRoot() == null)
+            {
+                Log.Info("no root categorie stored: loading the category model " + CATEGORY_MODEL_FILE);
+                DaoFactory.Instance.CategorieDao.SwitchModel(CATEGORY_MODEL_FILE);
+            }
+        }
+
         private CategorieDTO BuildHierarchy(List<CategorieDTO> pCategories)
         {
             try
@@ -348,7 +362,8 @@ namespace ObmeTra.Service
                 {
                     return foundCategorie;
                 }
-                List<CategorieDTO> cats = GetAll();
+                // the search starts at the root
+                List<CategorieDTO> cats = new List<CategorieDTO> { DaoFactory.Instance.CategorieDao.GetRoot() };
                 foreach (CategorieDTO categorieDto in cats)
                 {
                     CategorieDTO result1 = SearchByP1P2Recursive(categorieDto, pP1, CategoryType.P1_Range);

@@ -333,6 +333,10 @@ namespace ObmeTra.Service
         public double GetPaymentAmount(ReceiptDTO pRecipt)
         {
             List<JournalRecordDTO> payments = ServiceFactory.Instance.ReceiptService.GetPaymentRecords(pRecipt);
+            if (payments.Count == 0)
+            {
+                return 0.00; //a receipt without payment record has no amount
+            }
             JournalRecordDTO firstPaymentRecord = payments[0];
             JournalRecordFieldDTO field = ServiceFactory.Instance.JournalRecordService.GetFieldByFieldName(firstPaymentRecord, "PaymentAmount");
             if (field == null)

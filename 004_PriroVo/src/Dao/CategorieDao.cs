@@ -7,6 +7,7 @@ using AlraNix.DTO;
 using PriroVo.Dao.Interface;
 using AlraNix.Enum;
 using System.Data.Entity.Validation;
+using System.IO;
 
 namespace PriroVo.Dao
 {
@@ -50,9 +51,70 @@ namespace PriroVo.Dao
 
         #endregion
 
+        /// <summary>
+        /// replaces the stored categories by the model of a file. Its lines (# starts a comment):
+        /// "CategoryType;Name;Parent name;HexFrom;HexUntil" for a category (the root has no parent), and
+        /// "Fields;Category name;FieldName:Type;..." for the fields, in order, of every category of that name
+        /// </summary>
         public void SwitchModel(string pFilename)
         {
-            throw new NotImplementedException();
+            var categoriesByName = new Dictionary<string, CategorieDTO>();
+            var categories = new List<CategorieDTO>();
+            var descriptions = new Dictionary<string, DatafieldDescriptionDTO>();
+            CategorieDTO root = null;
+            foreach (var line in File.ReadAllLines(pFilename))
+            {
+                if (line.Trim().Length == 0 || line.StartsWith("#"))
+                    continue;
+                var parts = line.Split(';');
+                if (parts[0] == "Fields")
+                {
+                    foreach (var category in categories.Where(pCategory => pCategory.Name == parts[1]))
+                    {
+                        category.DatafieldDescriptions = parts.Skip(2).Select((pField, pPosition) => new DatafieldDescriptionOrderDTO
+                        {
+                            Position = pPosition,
+                            DatafieldDescription = GetDescription(descriptions, pField)
+                        }).ToList();
+                    }
+                    continue;
+                }
+                var categorie = new CategorieDTO
+                {
+                    CategoryType = (CategoryType)System.Enum.Parse(typeof(CategoryType), parts[0]),
+                    Name = parts[1],
+                    PRange = new PRangeDTO { HexFrom = parts[3], HexUntil = parts[4] },
+                    Children = new List<CategorieDTO>()
+                };
+                if (parts[2].Length == 0)
+                {
+                    root = categorie;
+                }
+                else
+                {
+                    categorie.Parent = categoriesByName[parts[2]];
+                    categorie.Parent.Children.Add(categorie);
+                }
+                categoriesByName[categorie.Name] = categorie;
+                categories.Add(categorie);
+            }
+
+            this.DeleteAll();
+            this.Create(root);
+            this.AllCategoryCache = null;
+        }
+
+        /// <summary>
+        /// one description for each "Name:Type" of the model file
+        /// </summary>
+        private static DatafieldDescriptionDTO GetDescription(Dictionary<string, DatafieldDescriptionDTO> pDescriptions, string pField)
+        {
+            if (!pDescriptions.ContainsKey(pField))
+            {
+                var nameAndType = pField.Split(':');
+                pDescriptions[pField] = new DatafieldDescriptionDTO { Name = nameAndType[0], TypeAsString = nameAndType[1] };
+            }
+            return pDescriptions[pField];
         }
 
 
