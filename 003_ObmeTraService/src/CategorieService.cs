@@ -90,7 +90,6 @@ namespace ObmeTra.Service
             Log.Info("Trying to resolve Categorie 1"); 
             try
             {
-                LoadModelIfMissing();
                 CategorieDTO categoryFoundByP1P2 = SearchByP1P2(pP1, pP2, pManufacturer);
                 Log.Info("Returning Categorie: " + categoryFoundByP1P2);
                 return categoryFoundByP1P2;
@@ -362,8 +361,8 @@ namespace ObmeTra.Service
                 {
                     return foundCategorie;
                 }
-                // the search starts at the root
-                List<CategorieDTO> cats = new List<CategorieDTO> { DaoFactory.Instance.CategorieDao.GetRoot() };
+                // the search starts at the root (the model is loaded if missing)
+                List<CategorieDTO> cats = new List<CategorieDTO> { GetRoot() };
                 foreach (CategorieDTO categorieDto in cats)
                 {
                     CategorieDTO result1 = SearchByP1P2Recursive(categorieDto, pP1, CategoryType.P1_Range);

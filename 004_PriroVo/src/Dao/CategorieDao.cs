@@ -231,8 +231,13 @@ namespace PriroVo.Dao
 
         public CategorieDTO GetFieldDescriptions(CategorieDTO pCategory)
         {
+            // loaded with the model or by an earlier call
+            if (pCategory.DatafieldDescriptions != null)
+                return pCategory;
+            // by ID: categories of the same name each have their own descriptions, and a tracked category given the
+            // descriptions of another one would take them over
             var allDesi = (from item in this.Context.Categories
-                              where item.Name == pCategory.Name
+                              where item.ID == pCategory.ID
                               select item.DatafieldDescriptions).FirstOrDefault();
 
             if (allDesi == null)
