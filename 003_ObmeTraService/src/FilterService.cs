@@ -14,7 +14,8 @@ namespace ObmeTra.Service
             List<ReceiptDTO> result = new List<ReceiptDTO>();
             foreach (ReceiptDTO r in pReceipts)
             {
-                if (r.Categorie.Name == pCat.Name)
+                // under the category by the receipt's kind or by one of its records (categories of records share names: by ID)
+                if (r.Categorie.Name == pCat.Name || r.Records.Exists(pRecord => pRecord.Categorie.ID == pCat.ID))
                 {
                     result.Add(r);
                 }
@@ -28,7 +29,9 @@ namespace ObmeTra.Service
                 }
             }
 
-            return result;
+            // each receipt once, in the order of the receipts given
+            var found = new HashSet<ReceiptDTO>(result);
+            return pReceipts.Where(found.Contains).ToList();
         }
 
         public JournalDTO FilterJournalByDate(JournalDTO pJournal, DateTime pFrom, DateTime pTo)
