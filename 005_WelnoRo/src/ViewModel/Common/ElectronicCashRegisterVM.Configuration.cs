@@ -1,6 +1,6 @@
 /*
  * The configuration part of the register view model: the configuration read from the register
- * ("Actual"), the sections the configurator puts in place before generating, and the DTO's
+ * ("Actual"), the sections and the logo the configurator puts in place before generating, and the DTO's
  * Configuration, which always carries a logo configuration.
  */
 using System.Windows;
@@ -68,10 +68,13 @@ namespace WelnoRo.ViewModel.Common
             GetConfigurationToSet().Logo = pLogo;
         }
 
+        /// <summary>
+        /// A register whose configuration was never read or set has none; otherwise the
+        /// configuration comes with its logo configuration (ECRConfigurationVM).
+        /// </summary>
         partial void FillConfiguration(ElectronicCashRegisterDTO pDto)
         {
-            ECRConfigurationVM configuration = CurrentConfiguration ?? new ECRConfigurationVM();
-            pDto.Configuration = configuration.ToDataTransferObject();
+            pDto.Configuration = CurrentConfiguration == null ? null : CurrentConfiguration.ToDataTransferObject();
         }
         #endregion
     }
