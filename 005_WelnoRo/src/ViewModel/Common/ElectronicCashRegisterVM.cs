@@ -4,7 +4,6 @@
  * configuration members are in ElectronicCashRegisterVM.Configuration.cs, which fills the DTO's
  * Configuration through FillConfiguration.
  */
-using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
