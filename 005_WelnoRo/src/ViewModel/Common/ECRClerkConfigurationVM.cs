@@ -9,7 +9,7 @@ using AlraNix.DTO;
 
 namespace WelnoRo.ViewModel.Common
 {
-    public class ECRClerkConfigurationVM : AVM<ECRClerkConfigurationDTO>, ITemplateVM
+    public class ECRClerkConfigurationVM : ATemplateVM<ECRClerkConfigurationDTO>
     {
         public ECRClerkConfigurationVM(ECRClerkConfigurationDTO pConfiguration)
             : base()
@@ -18,30 +18,6 @@ namespace WelnoRo.ViewModel.Common
         }
 
         #region Properties
-        public long ID
-        {
-            get { return (long)GetValue(IDProperty); }
-            set { SetValue(IDProperty, value); }
-        }
-        public static readonly DependencyProperty IDProperty =
-            DependencyProperty.Register("ID", typeof(long), typeof(ECRClerkConfigurationVM), new UIPropertyMetadata((long)0));
-
-        public string ConfigurationName
-        {
-            get { return (string)GetValue(ConfigurationNameProperty); }
-            set { SetValue(ConfigurationNameProperty, value); }
-        }
-        public static readonly DependencyProperty ConfigurationNameProperty =
-            DependencyProperty.Register("ConfigurationName", typeof(string), typeof(ECRClerkConfigurationVM), new UIPropertyMetadata(""));
-
-        public bool IsCurrentConfiguration
-        {
-            get { return (bool)GetValue(IsCurrentConfigurationProperty); }
-            set { SetValue(IsCurrentConfigurationProperty, value); }
-        }
-        public static readonly DependencyProperty IsCurrentConfigurationProperty =
-            DependencyProperty.Register("IsCurrentConfiguration", typeof(bool), typeof(ECRClerkConfigurationVM), new UIPropertyMetadata(false));
-
         public ObservableCollection<ClerkVM> Clerks
         {
             get { return (ObservableCollection<ClerkVM>)GetValue(ClerksProperty); }

@@ -9,7 +9,7 @@ using AlraNix.DTO;
 
 namespace WelnoRo.ViewModel.Common
 {
-    public class ECRDepartmentConfigurationVM : AVM<ECRDepartmentConfigurationDTO>, ITemplateVM
+    public class ECRDepartmentConfigurationVM : ATemplateVM<ECRDepartmentConfigurationDTO>
     {
         public ECRDepartmentConfigurationVM(ECRDepartmentConfigurationDTO pConfiguration)
             : base()
@@ -18,30 +18,6 @@ namespace WelnoRo.ViewModel.Common
         }
 
         #region Properties
-        public long ID
-        {
-            get { return (long)GetValue(IDProperty); }
-            set { SetValue(IDProperty, value); }
-        }
-        public static readonly DependencyProperty IDProperty =
-            DependencyProperty.Register("ID", typeof(long), typeof(ECRDepartmentConfigurationVM), new UIPropertyMetadata((long)0));
-
-        public string ConfigurationName
-        {
-            get { return (string)GetValue(ConfigurationNameProperty); }
-            set { SetValue(ConfigurationNameProperty, value); }
-        }
-        public static readonly DependencyProperty ConfigurationNameProperty =
-            DependencyProperty.Register("ConfigurationName", typeof(string), typeof(ECRDepartmentConfigurationVM), new UIPropertyMetadata(""));
-
-        public bool IsCurrentConfiguration
-        {
-            get { return (bool)GetValue(IsCurrentConfigurationProperty); }
-            set { SetValue(IsCurrentConfigurationProperty, value); }
-        }
-        public static readonly DependencyProperty IsCurrentConfigurationProperty =
-            DependencyProperty.Register("IsCurrentConfiguration", typeof(bool), typeof(ECRDepartmentConfigurationVM), new UIPropertyMetadata(false));
-
         public ObservableCollection<DepartmentVM> Departments
         {
             get { return (ObservableCollection<DepartmentVM>)GetValue(DepartmentsProperty); }

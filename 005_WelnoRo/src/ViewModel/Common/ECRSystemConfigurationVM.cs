@@ -11,7 +11,7 @@ using WelnoRo.DataAccess;
 
 namespace WelnoRo.ViewModel.Common
 {
-    public class ECRSystemConfigurationVM : AVM<ECRSystemConfigurationDTO>, ITemplateVM
+    public class ECRSystemConfigurationVM : ATemplateVM<ECRSystemConfigurationDTO>
     {
         #region Constructor
         public ECRSystemConfigurationVM(ECRSystemConfigurationDTO pConfiguration)
@@ -120,27 +120,6 @@ namespace WelnoRo.ViewModel.Common
         #endregion
 
         #region Properties
-        public long ID
-        {
-            get { return (long)GetValue(IDProperty); }
-            set { SetValue(IDProperty, value); }
-        }
-        public static readonly DependencyProperty IDProperty =
-            DependencyProperty.Register("ID", typeof(long), typeof(ECRSystemConfigurationVM), new UIPropertyMetadata((long)0));
-        public string ConfigurationName
-        {
-            get { return (string)GetValue(ConfigurationNameProperty); }
-            set { SetValue(ConfigurationNameProperty, value); }
-        }
-        public static readonly DependencyProperty ConfigurationNameProperty =
-            DependencyProperty.Register("ConfigurationName", typeof(string), typeof(ECRSystemConfigurationVM), new UIPropertyMetadata(""));
-        public bool IsCurrentConfiguration
-        {
-            get { return (bool)GetValue(IsCurrentConfigurationProperty); }
-            set { SetValue(IsCurrentConfigurationProperty, value); }
-        }
-        public static readonly DependencyProperty IsCurrentConfigurationProperty =
-            DependencyProperty.Register("IsCurrentConfiguration", typeof(bool), typeof(ECRSystemConfigurationVM), new UIPropertyMetadata(false));
         public string HeaderLine1
         {
             get { return (string)GetValue(HeaderLine1Property); }
