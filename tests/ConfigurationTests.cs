@@ -105,6 +105,19 @@ namespace Tests
         }
 
         [Fact]
+        public void CardWithoutSystemFileGivesASystemSectionThatCopies()
+        {
+            var register = Register();
+            ServiceFactory.Instance.ECRConfigurationService.WriteConfiguration(register, mCard);
+            File.Delete(Path.Combine(mCard, "PRGMODE", "PRG_MODE.BIN"));
+
+            var read = ServiceFactory.Instance.ECRConfigurationService.ReadFromDirectory(register, mCard);
+
+            Assert.Equal(register.Configuration.ClerkConfiguration.Clerks.Count, read.ClerkConfiguration.Clerks.Count);
+            Assert.NotNull(new ECRSystemConfigurationDTO(read.SystemConfiguration).TaxRate1);
+        }
+
+        [Fact]
         public void OnlyKnownModelsAreConfigurable()
         {
             Assert.True(ServiceFactory.Instance.ECRConfigurationService.IsConfigurable(Register().Model));

@@ -34,5 +34,45 @@ namespace Tests
             Assert.NotEqual("Copied", all.Single(t => t.ID == source.ID).Clerks.Single(c => c.ClerkID == 1).Name);
             Assert.Equal("Copied", all.Single(t => t.ID == id).Clerks.Single(c => c.ClerkID == 1).Name);
         }
+
+        /// <summary>ECRSystemConfigurationVM.ToDataTransferObject writes the edit onto the listed template itself</summary>
+        [Fact]
+        public void SystemTemplateSavedUnderNewNameLeavesTheStoredSource()
+        {
+            var templates = ServiceFactory.Instance.TemplateService;
+            templates.StoreConfigurationTemplate(TestDataProvider.ECR120WithValidConfiguration.Configuration.SystemConfiguration, false);
+            var source = templates.GetAllSystemConfigurationTemplates().Single();
+            string name = source.ConfigurationName;
+            source.ConfigurationName = "Copy";
+            source.HeaderLine1 = "Edited";
+
+            long id = templates.StoreConfigurationTemplate(source, false).ID;
+
+            var all = templates.GetAllSystemConfigurationTemplates();
+            Assert.Equal(name, all.Single(t => t.ID != id).ConfigurationName);
+            Assert.NotEqual("Edited", all.Single(t => t.ID != id).HeaderLine1);
+            Assert.Equal("Edited", all.Single(t => t.ID == id).HeaderLine1);
+        }
+
+        /// <summary>the browser's registers are tracked entities; ToDataTransferObject hangs the current
+        /// configuration on them, which a template save must not store</summary>
+        [Fact]
+        public void TemplateSavesStoreNoConfigurationOfAListedRegister()
+        {
+            var registers = ServiceFactory.Instance.CashRegisterService;
+            registers.Store(TestDataProvider.ECR120WithValidConfiguration);
+            var listed = registers.GetAll().Single();
+            listed.Configuration = new ECRConfigurationDTO(TestDataProvider.ECR120WithValidConfiguration.Configuration) { ConfigurationName = "Actual" };
+            var templates = ServiceFactory.Instance.TemplateService;
+            var source = TestDataProvider.ECR120WithValidConfiguration.Configuration;
+
+            templates.StoreConfigurationTemplate(source.ClerkConfiguration, false);
+            templates.StoreConfigurationTemplate(source.DepartmentConfiguration, false);
+
+            Assert.Single(templates.GetAllClerkConfigurationTemplates());
+            Assert.Single(templates.GetAllDepartmentConfigurationTemplates());
+            Assert.Empty(templates.GetAllPluConfigurationTemplates());
+            Assert.Empty(templates.GetAllSystemConfigurationTemplates());
+        }
     }
 }

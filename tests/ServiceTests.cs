@@ -142,14 +142,15 @@ namespace Tests
             Assert.Single(validation.ValidateLogo(new ECRLogoDTO { Filename = wrongSize }, null));
         }
 
+        /// <summary>a card never configured has an empty configuration, which must not block Generate</summary>
         [Fact]
-        public void WholeConfigurationIsValidatedAndAMissingSectionIsReported()
+        public void EmptyConfigurationGivesNoMessageAnInvalidClerkOne()
         {
             var validation = ServiceFactory.Instance.ValidationService;
+            Assert.Empty(validation.ValidateConfiguration(new ElectronicCashRegisterDTO { Configuration = new ECRConfigurationDTO() }));
             var register = TestDataProvider.ECR120WithValidConfiguration;
-            Assert.Empty(validation.ValidateConfiguration(register));
-            register.Configuration.ClerkConfiguration = null;
-            Assert.NotEmpty(validation.ValidateConfiguration(register));
+            register.Configuration.ClerkConfiguration.Clerks[0].Name = new string('x', 13);
+            Assert.Single(validation.ValidateConfiguration(register));
         }
     }
 }

@@ -9,6 +9,14 @@ namespace AlraNix.DTO
     {
         public ECRSystemConfigurationDTO()
         {
+            TaxRate1 = new TaxRateDTO();
+            TaxRate2 = new TaxRateDTO();
+            TaxRate3 = new TaxRateDTO();
+            TaxRate4 = new TaxRateDTO();
+            ForeignCurrency1 = new ForeignCurrencyDTO();
+            ForeignCurrency2 = new ForeignCurrencyDTO();
+            ForeignCurrency3 = new ForeignCurrencyDTO();
+            ForeignCurrency4 = new ForeignCurrencyDTO();
         }
 
         public ECRSystemConfigurationDTO(ECRSystemConfigurationDTO pOther)

@@ -18,6 +18,7 @@ namespace AlraNix.DTO
         public long ECRModelKey { get; set; }
         public List<JournalDTO> Journals { get; set; }
         public string FilesystemPath { get; set; }
+        [NotMapped]
         public ECRConfigurationDTO Configuration { get; set; }
         public double SoftwareVersion { get; set; }
         public int ECRNumber { get; set; }

@@ -24,7 +24,6 @@ namespace ObmeTra.Service
             }
             catch (Exception ex)
             {
-                errors.Add(ex.Message);
                 return errors;
             }
             return errors;

@@ -20,7 +20,14 @@ namespace PriroVo.Dao
             {
                 throw new ArgumentNullException("pObject");
             }
-            ECRSystemConfigurationDTO configuration = this.Context.SystemConfigurationTemplate.Add(new ECRSystemConfigurationDTO(pObject));
+            pObject = new ECRSystemConfigurationDTO(pObject);
+
+            // The source may carry unsaved edits; reload it before adding the copy
+            if (this.Exists(pObject))
+            {
+                this.Context.Entry(GetByID(pObject.ID)).Reload();
+            }
+            ECRSystemConfigurationDTO configuration = this.Context.SystemConfigurationTemplate.Add(pObject);
             this.Context.SaveChanges();
             return configuration;
         }

@@ -137,11 +137,7 @@ namespace WelnoRo.DataAccess
 
         public ElectronicCashRegisterVM StoreRegister(ElectronicCashRegisterVM pRegister)
         {
-            ElectronicCashRegisterDTO dto = pRegister.ToDataTransferObject();
-            // The configuration is read from and written to the register's files, not stored with
-            // the register: its sections may be missing, which the database refuses.
-            dto.Configuration = null;
-            ServiceFactory.Instance.CashRegisterService.Store(dto);
+            ServiceFactory.Instance.CashRegisterService.Store(pRegister.ToDataTransferObject());
             return pRegister;
         }
 
