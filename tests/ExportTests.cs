@@ -44,16 +44,17 @@ namespace Tests
         public ExportTests()
         {
             TestHelper.ResetDatabase();
-            mCardDir = Path.Combine(Path.GetTempPath(), "ecr-export-" + Guid.NewGuid().ToString("N"));
+            // the card's files where the import puts them, with the exports beside them
+            mCardDir = Path.GetFullPath("ECRData/Sampos/" + SERIAL);
+            if (Directory.Exists(mCardDir))
+            {
+                Directory.Delete(mCardDir, true);
+            }
             Directory.CreateDirectory(Path.Combine(mCardDir, "PRGMODE"));
             File.WriteAllText(Path.Combine(mCardDir, "INITFILE.INI"), "init");
             File.WriteAllBytes(Path.Combine(mCardDir, "PRGMODE", "PRG_MODE.BIN"), new byte[] { 1, 2, 3 });
             Directory.CreateDirectory(Path.Combine(mCardDir, "EXRED01"));
             File.WriteAllLines(Path.Combine(mCardDir, "EXRED01", "$0000001.EJ"), Journal);
-            if (Directory.Exists("ECRData/Sampos/" + SERIAL))
-            {
-                Directory.Delete("ECRData/Sampos/" + SERIAL, true);
-            }
         }
 
         /// <summary>
@@ -144,11 +145,13 @@ namespace Tests
         }
 
         [Fact]
-        public void BinaryExportCopiesTheCardFiles()
+        public void BinaryExportCopiesTheCardFilesWithoutEarlierExports()
         {
+            Export(ExportFileFormat.BinExport);
             var result = Export(ExportFileFormat.BinExport);
 
             Assert.Equal(3, result.ExportFiles.Count);
+            Assert.False(Directory.Exists(EXPORT_DIR + "BinExport/Export"));
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes("ECRData/Sampos/" + SERIAL + "/Export/BinExport/PRGMODE/PRG_MODE.BIN"));
             Assert.True(File.Exists("ECRData/Sampos/" + SERIAL + "/Export/BinExport/INITFILE.INI"));
         }

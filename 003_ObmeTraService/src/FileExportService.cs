@@ -1175,7 +1175,7 @@ namespace ObmeTra.Service
                 {
                     if (Directory.Exists(path))
                     {
-                        returnVal.AddRange(FileHelper.CopyDirectoryRecursive(path, pExportDir));
+                        returnVal.AddRange(FileHelper.CopyDirectoryRecursive(path, pExportDir, "Export"));
                     }
                 }
             }

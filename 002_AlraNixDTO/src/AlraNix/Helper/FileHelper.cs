@@ -37,12 +37,13 @@ namespace AlraNix.Helper
         }
         /// <summary>
         /// copies every file below pSource to pTarget, overwriting; the source is listed before copying,
-        /// so a target inside the source is not copied into itself
+        /// so a target inside the source is not copied into itself; the subfolder pLeaveOut is left out
         /// </summary>
-        public static IEnumerable<FileInfo> CopyDirectoryRecursive(string pSource, string pTarget)
+        public static IEnumerable<FileInfo> CopyDirectoryRecursive(string pSource, string pTarget, string pLeaveOut = null)
         {
             var source = new DirectoryInfo(pSource);
-            var files = source.GetFiles("*", SearchOption.AllDirectories);
+            var leaveOut = pLeaveOut == null ? null : Path.Combine(source.FullName, pLeaveOut) + Path.DirectorySeparatorChar;
+            var files = source.GetFiles("*", SearchOption.AllDirectories).Where(file => leaveOut == null || !file.FullName.StartsWith(leaveOut));
             var result = new List<FileInfo>();
             foreach (var file in files)
             {

@@ -1,6 +1,6 @@
 /*
  * Loads a register from a directory (the register's card or a copy of it) and stores it. A
- * register that is already managed keeps the name and description given to it in the program.
+ * register that is already managed keeps the name, description and model given to it in the program.
  * IncomingRegister is the loaded register; the browser reloads its list when it is valid.
  */
 using System;
@@ -70,6 +70,7 @@ namespace WelnoRo.ViewModel.CashRegisterBrowser.ECRLoader
                     ElectronicCashRegisterVM managed = DataFacade.Instance.GetCashRegisterBySerial(incoming.Serial);
                     incoming.Name = managed.Name;
                     incoming.Description = managed.Description;
+                    incoming.Model = managed.Model;
                 }
                 IncomingRegister = DataFacade.Instance.StoreRegister(incoming);
                 Message = IncomingRegister.ToString();
