@@ -152,8 +152,8 @@ namespace Tests
 
             Assert.Equal(3, result.ExportFiles.Count);
             Assert.False(Directory.Exists(EXPORT_DIR + "BinExport/Export"));
-            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes("ECRData/Sampos/" + SERIAL + "/Export/BinExport/PRGMODE/PRG_MODE.BIN"));
-            Assert.True(File.Exists("ECRData/Sampos/" + SERIAL + "/Export/BinExport/INITFILE.INI"));
+            Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(EXPORT_DIR + "BinExport/PRGMODE/PRG_MODE.BIN"));
+            Assert.True(File.Exists(EXPORT_DIR + "BinExport/INITFILE.INI"));
         }
     }
 }
