@@ -115,6 +115,8 @@ namespace Tests
 
             Assert.Equal(register.Configuration.ClerkConfiguration.Clerks.Count, read.ClerkConfiguration.Clerks.Count);
             Assert.NotNull(new ECRSystemConfigurationDTO(read.SystemConfiguration).TaxRate1);
+            Assert.Empty(ServiceFactory.Instance.ValidationService.ValidateHeaderFooterMessage(read.SystemConfiguration.HeaderLine1, register));
+            Assert.Contains("Password has to be 4 numbers", ServiceFactory.Instance.ValidationService.ValdidateSystempassword(read.SystemConfiguration.ZReportPassword, register));
         }
 
         [Fact]

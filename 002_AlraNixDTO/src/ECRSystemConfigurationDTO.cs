@@ -13,10 +13,14 @@ namespace AlraNix.DTO
             TaxRate2 = new TaxRateDTO();
             TaxRate3 = new TaxRateDTO();
             TaxRate4 = new TaxRateDTO();
-            ForeignCurrency1 = new ForeignCurrencyDTO();
-            ForeignCurrency2 = new ForeignCurrencyDTO();
-            ForeignCurrency3 = new ForeignCurrencyDTO();
-            ForeignCurrency4 = new ForeignCurrencyDTO();
+            ForeignCurrency1 = new ForeignCurrencyDTO { Name = "" };
+            ForeignCurrency2 = new ForeignCurrencyDTO { Name = "" };
+            ForeignCurrency3 = new ForeignCurrencyDTO { Name = "" };
+            ForeignCurrency4 = new ForeignCurrencyDTO { Name = "" };
+            CalculationModePassword = ZReportPassword = TrainingModePassword = "";
+            HeaderLine1 = HeaderLine2 = HeaderLine3 = HeaderLine4 = HeaderLine5 = HeaderLine6 = "";
+            FooterLine1 = FooterLine2 = FooterLine3 = FooterLine4 = "";
+            PaymentCashName = PaymentCheckName = PaymentChangeName = PaymentCardName = "";
         }
 
         public ECRSystemConfigurationDTO(ECRSystemConfigurationDTO pOther)

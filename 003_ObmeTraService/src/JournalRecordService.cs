@@ -51,7 +51,7 @@ namespace ObmeTra.Service
 
         public List<JournalRecordDTO> FilterUnknownCategories(List<JournalRecordDTO> pRecords)
         {
-            throw new NotImplementedException();
+            return pRecords.Where(pRecord => !ServiceFactory.Instance.CategorieService.IsUnknownCategory(pRecord.Categorie)).ToList();
         }
 
         /// <summary>
