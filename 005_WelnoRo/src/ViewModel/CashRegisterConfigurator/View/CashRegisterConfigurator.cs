@@ -29,11 +29,13 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator.View
 
         private void SelectImageClick(object pSender, RoutedEventArgs pE)
         {
-            // A cancelled dialog returns an empty string, so cancelling clears any path already in
-            // the text box.
+            // A cancelled dialog returns an empty string and keeps any path already in the text box.
             string filename = ShowImageSelection();
 
-            ImagePathTextBox.Text = filename;
+            if (filename != "")
+            {
+                ImagePathTextBox.Text = filename;
+            }
         }
 
         private static string ShowImageSelection()

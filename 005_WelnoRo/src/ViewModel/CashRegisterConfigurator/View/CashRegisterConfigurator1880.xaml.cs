@@ -25,12 +25,14 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator.View {
         }
 
         /// <summary>
-        /// Writes whatever the picker returns straight into the text box, so a cancelled dialog
-        /// replaces any earlier path with an empty one.
+        /// Writes the path the picker returns into the text box; a cancelled dialog keeps any
+        /// earlier path.
         /// </summary>
         private void SelectImageClick(object pSender, RoutedEventArgs pE) {
             var path = ShowImageSelection();
-            ImagePathTextBox.Text = path;
+            if (path != "") {
+                ImagePathTextBox.Text = path;
+            }
         }
 
         /// <summary>
