@@ -45,6 +45,7 @@ namespace Tests
             system.WarningBeepFullElectronicJournalAtStart = ActiveInactive.Active;
             system.HeaderLine2 = system.FooterLine3 = "Header and footer line 2";
             system.PaymentCardName = "Credit cards";
+            system.ForeignCurrency1.Rate = 123456;
             register.Configuration.ClerkConfiguration.Clerks[0].Pin = "5";
             var expected = new ECRConfigurationDTO(register.Configuration);
             expected.ClerkConfiguration.Clerks[0].Pin = "005";

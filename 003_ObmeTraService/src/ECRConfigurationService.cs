@@ -585,9 +585,14 @@ namespace ObmeTra.Service
         private void WriteLogoECR120(string pTargetDirectory, ECRLogoConfigurationDTO pLogoConfiguration)
         {
             if (pLogoConfiguration == null || pLogoConfiguration.LogoDTO == null || string.IsNullOrEmpty(pLogoConfiguration.LogoDTO.Filename)) return;
-            var bmp = ImageHelper.RotateBitmap(RotateFlipType.RotateNoneFlipX, new Bitmap(pLogoConfiguration.LogoDTO.Filename));
-
-            var imageBytes = ImageHelper.ConvertBitmapToByteArray(bmp);
+            byte[] imageBytes;
+            using (var logo = new Bitmap(pLogoConfiguration.LogoDTO.Filename))
+            {
+                using (var bmp = ImageHelper.RotateBitmap(RotateFlipType.RotateNoneFlipX, logo))
+                {
+                    imageBytes = ImageHelper.ConvertBitmapToByteArray(bmp);
+                }
+            }
             imageBytes = BinaryHelper.InvertByteArray(imageBytes);
 
             var targetDirectory = pTargetDirectory + CLOVER_PROGRAMMINGDATA_DIRECTORY;
