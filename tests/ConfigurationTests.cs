@@ -120,6 +120,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ReadingAnEcr18xCardLeavesAnEcr120RegisterItsModelAndConfiguration()
+        {
+            var register = Register();
+            var configuration = register.Configuration;
+            ServiceFactory.Instance.ECRConfigurationService.ReadFromDirectory(new ElectronicCashRegisterDTO { Model = new ECRModelDTO { Name = "ECR-18x" } }, mCard);
+
+            Assert.Equal("ECR-120", register.Model.Name);
+            Assert.Same(configuration, register.Configuration);
+        }
+
+        [Fact]
         public void OnlyKnownModelsAreConfigurable()
         {
             Assert.True(ServiceFactory.Instance.ECRConfigurationService.IsConfigurable(Register().Model));

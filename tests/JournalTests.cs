@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using AlraNix.DTO;
 using AlraNix.Enum;
 using ObmeTra.Service;
@@ -69,6 +71,27 @@ namespace Tests
             Assert.Equal(11.98, receipts.GetPaymentAmount(first));
             Assert.Equal(7, receipts.GetZReportNumber(journal.Receipts[2]));
             Assert.Equal(10.00, receipts.GetGrossAmountByTaxRate(journal.Receipts[2], 19));
+        }
+
+        /// <summary>the sample receipts of the TestDataProvider write their amounts with a point, in any culture</summary>
+        [Fact]
+        public void SampleReceiptAmountsReadAlikeInEveryCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                foreach (string name in new[] { "en-US", "de-DE" })
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+                    ReceiptDTO sale = RalriDor.TestDataProvider.ECR120WithValidConfiguration.Journals[0].Receipts[0];
+                    Assert.Equal(1.99, ServiceFactory.Instance.JournalRecordService.GetFieldByFieldName(sale.Records[0], "UnitPrice").Value);
+                    Assert.Equal(3.98, ServiceFactory.Instance.ReceiptService.GetPaymentAmount(sale));
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

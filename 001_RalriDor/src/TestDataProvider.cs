@@ -41,9 +41,11 @@ namespace RalriDor
         {
             get
             {
-                ElectronicCashRegisterDTO aResult = CashRegister;
+                ElectronicCashRegisterDTO aResult = GetECR();
+                GetJournal(aResult).Receipts.AddRange(GetRegistrationReceipts());
+                aResult = SetRelations(aResult);
                 aResult.FilesystemPath = TestDataProvider.SingleECR120Directory;
-                aResult.Model.Name = "ECR-120";
+                aResult.Model = new ECRModelDTO() { ECRModelType = Model.ECRModelType, BelongsToManufacturer = Model.BelongsToManufacturer, Name = "ECR-120" };
                 aResult.Configuration = new ECRConfigurationDTO()
                 {
                     ConfigurationName = "new config"
@@ -430,7 +432,7 @@ namespace RalriDor
             List<ReceiptDTO> aReceipts = GetRegistrationReceipts();
             aJournal.Receipts.AddRange(aReceipts);
             mJournal = aJournal;
-            mCashRegister = aECR;
+            mCashRegister = SetRelations(aECR);
             mRecords = aReceipts[0].Records;
             mReceipt = aReceipts[0];
         }
@@ -551,7 +553,7 @@ namespace RalriDor
                 ID = 1,
                 Name = "TaxID",
                 Type = typeof(int),
-                Value = aTaxRecord.PlainFields[0]
+                Value = int.Parse(aTaxRecord.PlainFields[0])
 
             };
             JournalRecordFieldDTO netAmount = new JournalRecordFieldDTO()
@@ -676,7 +678,7 @@ namespace RalriDor
                 ID = 1,
                 Name = "UnitPrice",
                 Type = typeof(double),
-                Value = double.Parse(aRecord.PlainFields[3].Replace('.', ','))
+                Value = ConvertHelper.StringToDouble(aRecord.PlainFields[3])
 
             };
             JournalRecordFieldDTO gross = new JournalRecordFieldDTO()
@@ -685,7 +687,7 @@ namespace RalriDor
                 ID = 1,
                 Name = "GrossAmount",
                 Type = typeof(double),
-                Value = double.Parse(aRecord.PlainFields[4].Replace('.', ','))
+                Value = ConvertHelper.StringToDouble(aRecord.PlainFields[4])
 
             };
             JournalRecordFieldDTO taxid = new JournalRecordFieldDTO()
@@ -756,7 +758,7 @@ namespace RalriDor
                 ID = 1,
                 Name = "UnitPrice",
                 Type = typeof(double),
-                Value = double.Parse(aRecord.PlainFields[3].Replace('.', ','))
+                Value = ConvertHelper.StringToDouble(aRecord.PlainFields[3])
 
             };
             JournalRecordFieldDTO gross = new JournalRecordFieldDTO()
@@ -765,7 +767,7 @@ namespace RalriDor
                 ID = 1,
                 Name = "GrossAmount",
                 Type = typeof(double),
-                Value = double.Parse(aRecord.PlainFields[4].Replace('.', ','))
+                Value = ConvertHelper.StringToDouble(aRecord.PlainFields[4])
 
             };
             JournalRecordFieldDTO taxid = new JournalRecordFieldDTO()
@@ -814,7 +816,7 @@ namespace RalriDor
                 ID = 1,
                 Name = "PaymentAmount",
                 Type = typeof(double),
-                Value = double.Parse(aPaymentRecord.PlainFields[1])
+                Value = ConvertHelper.StringToDouble(aPaymentRecord.PlainFields[1])
 
             };
             aPaymentRecord.TypedFields.Add(paynmentType);
