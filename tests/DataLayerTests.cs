@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AlraNix.DTO;
+using AlraNix.Enum;
 using PriroVo;
 using PriroVo.Dao.Interface;
 using PriroVo.Database;
@@ -70,6 +71,20 @@ namespace Tests
                 c => c.Plus[0].Name = "Coffee", (ctx, id) => ctx.Plus.Where(p => p.BelongsToConfigurationID == id).OrderBy(p => p.PluID).First().Name, "Coffee");
             RoundTrip(DaoFactory.Instance.ECRSystemConfiguration, configuration.SystemConfiguration, c => c.ConfigurationName, c => c.ID,
                 c => c.HeaderLine1 = "Welcome", (ctx, id) => ctx.SystemConfigurationTemplate.Single(s => s.ID == id).HeaderLine1, "Welcome");
+        }
+
+        [Fact]
+        public void CategoriesReadAfterACreateOrDeleteAreTheStoredOnes()
+        {
+            var dao = DaoFactory.Instance.CategorieDao;
+            var root = new CategorieDTO { Name = "Root", CategoryType = CategoryType.RootCategory, PRange = new PRangeDTO { HexFrom = "00", HexUntil = "FF" },
+                Children = new List<CategorieDTO> { new CategorieDTO { Name = "Sales", CategoryType = CategoryType.P1, PRange = new PRangeDTO { HexFrom = "01", HexUntil = "01" } } } };
+            dao.Create(root);
+            Assert.Equal(2, dao.GetAll().Count);
+            dao.Create(new CategorieDTO { Name = "Reports", CategoryType = CategoryType.P1, PRange = new PRangeDTO { HexFrom = "02", HexUntil = "02" }, Parent = root });
+            Assert.Equal(3, dao.GetAll().Count);
+            dao.DeleteAll();
+            Assert.Empty(dao.GetAll());
         }
     }
 }

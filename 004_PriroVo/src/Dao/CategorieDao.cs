@@ -122,6 +122,7 @@ namespace PriroVo.Dao
         {
             CategorieDTO result = this.Context.Categories.Add(pObject);
             this.Context.SaveChanges();
+            this.AllCategoryCache = null;
             return result;
         }
 
@@ -134,6 +135,7 @@ namespace PriroVo.Dao
                 result.Add(ladGeatoer);
             }
             this.Context.SaveChanges();
+            this.AllCategoryCache = null;
 
             return result;
         }
@@ -162,6 +164,7 @@ namespace PriroVo.Dao
                 }
             }
             this.Context.SaveChanges();
+            this.AllCategoryCache = null;
 
             return result;
             }
@@ -227,6 +230,7 @@ namespace PriroVo.Dao
 
 
             this.Context.SaveChanges();
+            this.AllCategoryCache = null;
         }
 
         public CategorieDTO GetFieldDescriptions(CategorieDTO pCategory)

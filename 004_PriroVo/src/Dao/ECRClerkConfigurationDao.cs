@@ -38,7 +38,7 @@ namespace PriroVo.Dao
                 }
                 catch (System.Exception e)
                 {
-                    
+                    throw;
                 }
 
                 try
@@ -48,6 +48,7 @@ namespace PriroVo.Dao
                 catch (System.Exception e)
                 {
                     Console.WriteLine(e.Message);
+                    throw;
                 }
 
                 return tmp;
