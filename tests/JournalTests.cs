@@ -137,6 +137,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ModelThatCannotBeRenewedStaysStored()
+        {
+            var categories = ServiceFactory.Instance.CategorieService;
+            var noRoot = new List<CategorieDTO>
+            {
+                new CategorieDTO { Name = "Sales", CategoryType = CategoryType.P1, PRange = new PRangeDTO { HexFrom = "01", HexUntil = "01" } },
+                new CategorieDTO { Name = "Reports", CategoryType = CategoryType.P1, PRange = new PRangeDTO { HexFrom = "10", HexUntil = "10" } }
+            };
+
+            Assert.ThrowsAny<System.Exception>(() => categories.RenewCategories(noRoot));
+            Assert.Equal(61, DatabaseContext.Instance.Context.Categories.Count());
+        }
+
+        [Fact]
         public void FilterKeepsTheReceiptsUnderTheChosenCategoryOnce()
         {
             List<ReceiptDTO> receipts = Load(
@@ -153,6 +167,7 @@ namespace Tests
             Assert.Equal(new long[] { 1 }, filter.FilterReceiptsByCategory(payment, receipts).Select(r => r.ReceiptNumber));
             Assert.Equal(new long[] { 1, 2 }, filter.FilterReceiptsByCategory(normal, receipts).Select(r => r.ReceiptNumber));
             Assert.Equal(new long[] { 1, 2, 3 }, filter.FilterReceiptsByCategory(registration, receipts).Select(r => r.ReceiptNumber));
+            Assert.Equal(new long[] { 1, 2, 3 }, filter.FilterReceiptsByCategoryNames(new List<string> { "Registration", "Normal" }, receipts).Select(r => r.ReceiptNumber));
             Assert.Equal("Registration", categories.LoadParent(normal).Name);
         }
 

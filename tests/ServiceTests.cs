@@ -151,6 +151,9 @@ namespace Tests
             var register = TestDataProvider.ECR120WithValidConfiguration;
             register.Configuration.ClerkConfiguration.Clerks[0].Name = new string('x', 13);
             Assert.Single(validation.ValidateConfiguration(register));
+            // a card without PRG_DEPT.BIN: the PLUs' department cannot be resolved
+            register.Configuration.DepartmentConfiguration = new ECRDepartmentConfigurationDTO();
+            Assert.Contains(validation.ValidateConfiguration(register), m => m.StartsWith("plu-relation"));
         }
     }
 }

@@ -157,8 +157,8 @@ namespace ObmeTra.Service
             }
             catch (Exception ex)
             {
-                Log.Error("determination failed. returning false", ex);                
-                return false;
+                Log.Error("determination failed", ex);
+                throw;
             }
         }
 

@@ -232,9 +232,14 @@ namespace ObmeTra.Service
                 {
                     throw new ArgumentException("CategorieList cannot be empty");
                 }
-                DaoFactory.Instance.CategorieDao.DeleteAll();
-                CategorieDTO root = Store(pCategories);
-                return root;
+                // the old categories come back when the new ones cannot be stored
+                using (var transaction = PriroVo.Database.DatabaseContext.Instance.Context.Database.BeginTransaction())
+                {
+                    DaoFactory.Instance.CategorieDao.DeleteAll();
+                    CategorieDTO root = Store(pCategories);
+                    transaction.Commit();
+                    return root;
+                }
             }
             catch (Exception ex)
             {

@@ -391,7 +391,8 @@ namespace ObmeTra.Service
             }
 
             var doc = new Document();
-            PdfWriter.GetInstance(doc, new FileStream(filepath, FileMode.Create));
+            using var stream = new FileStream(filepath, FileMode.Create);
+            PdfWriter.GetInstance(doc, stream);
             doc.Open();
             doc.AddTitle(pParameter.ExportFileFormat + "-Export");
 
@@ -995,7 +996,7 @@ namespace ObmeTra.Service
         {
             string fieldLine = pRecord.P1 + ";" + pRecord.P2;
 
-            foreach (var field in pRecord.PlainFields)
+            foreach (var field in pRecord.PlainFields ?? new List<string>())
             {
                 var value = field;
                 value = field.Replace(".", ",");

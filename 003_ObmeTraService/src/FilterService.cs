@@ -71,7 +71,7 @@ namespace ObmeTra.Service
                 List<ReceiptDTO> temp = this.FilterReceiptsByCategory(c, pReceipts);
                 result.AddRange(temp);
             }
-            result = (from receipt in result select receipt into sorted orderby sorted.ReceiptNumber select sorted).ToList();            
+            result = (from receipt in result.Distinct() select receipt into sorted orderby sorted.ReceiptNumber select sorted).ToList();            
             return result;
         }
 

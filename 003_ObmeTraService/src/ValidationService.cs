@@ -258,6 +258,7 @@ namespace ObmeTra.Service
             {
                 errors.Add("Das Logo hat nicht die richtige Farbtiefe von 1 bit per pixel");
             }
+            btm.Dispose();
 
             return errors;
         }
@@ -370,7 +371,7 @@ namespace ObmeTra.Service
                 // plus do not have to be related to any deps so we do not need to check if there are deps in config
                 foreach(PluDTO plu in pCashRegister.Configuration.PLUConfiguration.Plus)
                 {
-                    if(plu.DepartmentID > pCashRegister.Configuration.DepartmentConfiguration.Departments.Count)
+                    if(plu.DepartmentID > (pCashRegister.Configuration.DepartmentConfiguration.Departments?.Count ?? 0))
                     {
                         errors.Add("plu-relation from plu " + plu.Name + " to department cannot be resolved");
                     }
