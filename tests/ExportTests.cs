@@ -136,6 +136,20 @@ namespace Tests
         }
 
         [Fact]
+        public void RecordWithoutPlainFieldsIsExportedWithEmptyColumns()
+        {
+            var register = ServiceFactory.Instance.CashRegisterService.LoadJournals(StoreRegister());
+            register.Journals[0].Receipts[2].Records.Last().PlainFields = null;
+
+            Assert.NotNull(ServiceFactory.Instance.FileExportService.Export(new ExportParamterDTO
+            {
+                ExportFileFormat = ExportFileFormat.IDEA, FilterType = FilterType.ByBonNumber, ReceiptNumberFrom = 1, ReceiptNumberTo = 3,
+                CashRegisterToExport = register
+            }));
+            Assert.All(Rows("IDEA/Report.csv"), r => Assert.Equal(9, r.Split(';').Length));
+        }
+
+        [Fact]
         public void ReceiptNumberFilterKeepsOnlyThatRange()
         {
             Export(ExportFileFormat.IDEA, 2, 2);

@@ -151,9 +151,19 @@ namespace Tests
             var register = TestDataProvider.ECR120WithValidConfiguration;
             register.Configuration.ClerkConfiguration.Clerks[0].Name = new string('x', 13);
             Assert.Single(validation.ValidateConfiguration(register));
-            // a card without PRG_DEPT.BIN: the PLUs' department cannot be resolved
-            register.Configuration.DepartmentConfiguration = new ECRDepartmentConfigurationDTO();
-            Assert.Contains(validation.ValidateConfiguration(register), m => m.StartsWith("plu-relation"));
+        }
+
+        /// <summary>a section left out leaves the others checked; PLUs beside a department section without departments do not relate</summary>
+        [Fact]
+        public void MissingSectionOrDepartmentListLeavesTheOtherChecks()
+        {
+            var validation = ServiceFactory.Instance.ValidationService;
+            var register = TestDataProvider.ECR120WithValidConfiguration;
+            register.Configuration.ClerkConfiguration = null;
+            register.Configuration.PLUConfiguration.Plus[0].Name = "";
+            Assert.Single(validation.ValidateConfiguration(register));
+            register.Configuration.DepartmentConfiguration.Departments = null;
+            Assert.Contains(validation.ValidateConfiguration(register), e => e.StartsWith("plu-relation"));
         }
     }
 }

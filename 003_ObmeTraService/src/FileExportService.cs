@@ -739,7 +739,7 @@ namespace ObmeTra.Service
                         line = receipt.DateTime.Date.ToShortDateString() + ";";
                         line += IDEABinOutputJournalRecordDTOToLine(record);
 
-                        if (record.PlainFields != null && record.PlainFields.Count + 3 < BIN_COLUMN_HEADER_COUNT)
+                        if (record.PlainFields == null || record.PlainFields.Count + 3 < BIN_COLUMN_HEADER_COUNT)
                         {
                             line += COLUMN_DELIMITER;
                         }

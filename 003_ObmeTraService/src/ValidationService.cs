@@ -16,11 +16,17 @@ namespace ObmeTra.Service
             var errors = new List<string>();
             try
             {
-                errors.AddRange(ValidateClerkConfig(pCashRegister));
-                errors.AddRange(ValidatePluConfig(pCashRegister));
-                errors.AddRange(ValidateDepartmentConfig(pCashRegister));
-                errors.AddRange(ValidateSystemConfig(pCashRegister));
-                errors.AddRange(ValidateRelations(pCashRegister));
+                // a section without programming data (null) has nothing to check; the sections given are checked all the same
+                if (pCashRegister.Configuration.ClerkConfiguration != null)
+                    errors.AddRange(ValidateClerkConfig(pCashRegister));
+                if (pCashRegister.Configuration.PLUConfiguration != null)
+                    errors.AddRange(ValidatePluConfig(pCashRegister));
+                if (pCashRegister.Configuration.DepartmentConfiguration != null)
+                    errors.AddRange(ValidateDepartmentConfig(pCashRegister));
+                if (pCashRegister.Configuration.SystemConfiguration != null)
+                    errors.AddRange(ValidateSystemConfig(pCashRegister));
+                if (pCashRegister.Configuration.PLUConfiguration != null && pCashRegister.Configuration.DepartmentConfiguration != null)
+                    errors.AddRange(ValidateRelations(pCashRegister));
             }
             catch (Exception ex)
             {
