@@ -102,6 +102,7 @@ namespace Tests
             var read = ServiceFactory.Instance.ECRConfigurationService.ReadFromDirectory(Register(), mCard);
             Assert.Null(read.ClerkConfiguration);
             Assert.Null(read.SystemConfiguration);
+            Assert.Null(new ECRConfigurationDTO(read).DepartmentConfiguration);
         }
 
         [Fact]
@@ -117,6 +118,43 @@ namespace Tests
             Assert.NotNull(new ECRSystemConfigurationDTO(read.SystemConfiguration).TaxRate1);
             Assert.Empty(ServiceFactory.Instance.ValidationService.ValidateHeaderFooterMessage(read.SystemConfiguration.HeaderLine1, register));
             Assert.Contains("Password has to be 4 numbers", ServiceFactory.Instance.ValidationService.ValdidateSystempassword(read.SystemConfiguration.ZReportPassword, register));
+        }
+
+        /// <summary>copies and clones keep every setting and their owner, equal their source and leave it
+        /// as it was; Equals gives false for null or another type and true for two empty sections</summary>
+        [Fact]
+        public void CopiesAndClonesKeepEverySettingAndEqualTheirSource()
+        {
+            var configuration = Register().Configuration;
+            var system = configuration.SystemConfiguration;
+            system.TaxableAmountSplitPerRatePrintActivity = system.TotalTaxableAmountPrintActivity = system.TaxableAmountOutOfTaxSplitPerRatePrintActivity = ActiveInactive.Active;
+            var systemCopy = new ECRSystemConfigurationDTO(system);
+            Assert.True(systemCopy.Equals(system));
+            systemCopy.TotalTaxableAmountPrintActivity = ActiveInactive.Inactive;
+            Assert.False(systemCopy.Equals(system));
+
+            var clerks = new ECRClerkConfigurationDTO(configuration.ClerkConfiguration) { ID = 7, DateTime = DateTime.Today, IsCurrentConfiguration = true };
+            clerks.Clerks[0].Return = OkNotOk.NotOk;
+            var clone = (ECRClerkConfigurationDTO)clerks.Clone();
+            Assert.True(clone.Equals(clerks));
+            Assert.Same(clerks, clerks.Clerks[0].BelongsToConfiguration);
+            Assert.Same(clone, clone.Clerks[0].BelongsToConfiguration);
+            Assert.Equal(OkNotOk.NotOk, clone.Clerks[0].Return);
+
+            var plu = new ECRPLUConfigurationDTO(configuration.PLUConfiguration).Plus[0];
+            plu.TaxID = 2;
+            var pluClone = (PluDTO)plu.Clone();
+            Assert.Equal(2, pluClone.TaxID);
+            Assert.Same(plu.BelongsToConfiguration, pluClone.BelongsToConfiguration);
+
+            foreach (var other in new object[] { null, plu.Name })
+            {
+                Assert.False(plu.Equals(other));
+                Assert.False(configuration.PLUConfiguration.Equals(other));
+                Assert.False(system.Equals(other));
+            }
+            Assert.True(new ECRPLUConfigurationDTO().Equals(new ECRPLUConfigurationDTO()));
+            Assert.True(new ECRSystemConfigurationDTO().Equals(new ECRSystemConfigurationDTO()));
         }
 
         [Fact]

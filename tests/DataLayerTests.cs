@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AlraNix.DTO;
+using AlraNix.Enum;
 using PriroVo;
 using PriroVo.Dao.Interface;
 using PriroVo.Database;
@@ -70,6 +71,19 @@ namespace Tests
                 c => c.Plus[0].Name = "Coffee", (ctx, id) => ctx.Plus.Where(p => p.BelongsToConfigurationID == id).OrderBy(p => p.PluID).First().Name, "Coffee");
             RoundTrip(DaoFactory.Instance.ECRSystemConfiguration, configuration.SystemConfiguration, c => c.ConfigurationName, c => c.ID,
                 c => c.HeaderLine1 = "Welcome", (ctx, id) => ctx.SystemConfigurationTemplate.Single(s => s.ID == id).HeaderLine1, "Welcome");
+        }
+
+        /// <summary>every setting of a system template is a column, the three taxable-amount print settings too</summary>
+        [Fact]
+        public void SystemTemplateReadBackEqualsWhatWasStored()
+        {
+            var system = TestDataProvider.ECR120WithValidConfiguration.Configuration.SystemConfiguration;
+            system.TaxableAmountSplitPerRatePrintActivity = system.TotalTaxableAmountPrintActivity = system.TaxableAmountOutOfTaxSplitPerRatePrintActivity = ActiveInactive.Active;
+            var created = DaoFactory.Instance.ECRSystemConfiguration.Create(system);
+            using (var context = new EFContext())
+            {
+                Assert.True(created.Equals(context.SystemConfigurationTemplate.Single(s => s.ID == created.ID)));
+            }
         }
     }
 }

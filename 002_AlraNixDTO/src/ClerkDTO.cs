@@ -178,12 +178,14 @@ namespace AlraNix.DTO
         public Int64 BelongsToConfigurationID { get; set; }
         public override bool Equals(object pObj)
         {
-            ClerkDTO rOther = (ClerkDTO)pObj;
+            ClerkDTO rOther = pObj as ClerkDTO;
             return this.Equals(rOther);
         }
 
         public bool Equals(ClerkDTO pOther)
         {
+            if (pOther == null)
+                return false;
             if (this.ID != pOther.ID)
                 return false;
             if (ClerkID != pOther.ClerkID)

@@ -17,7 +17,7 @@ namespace AlraNix.DTO
         public Type Type
         {
             get { return Type.GetType(TypeAsString); }
-            set { TypeAsString = value.ToString(); }
+            set { TypeAsString = value.AssemblyQualifiedName; }
         }
         public List<CategorieDTO> BelongsTo { get; set; }
         #endregion

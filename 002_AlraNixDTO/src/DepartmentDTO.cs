@@ -73,10 +73,12 @@ namespace AlraNix.DTO
 
         public override bool Equals(object pObj)
         {
-            return this.Equals((DepartmentDTO)pObj);
+            return this.Equals(pObj as DepartmentDTO);
         }
         public bool Equals(DepartmentDTO pOther)
         {
+            if (pOther == null)
+                return false;
             if (Name != pOther.Name)
                 return false;
             if (ID != pOther.ID)
@@ -96,6 +98,10 @@ namespace AlraNix.DTO
             if (Halo != pOther.Halo)
                 return false;
             if (Lalo != pOther.Lalo)
+                return false;
+            if (DepartmentID != pOther.DepartmentID)
+                return false;
+            if (TaxID != pOther.TaxID)
                 return false;
             return true;
         }

@@ -53,17 +53,18 @@ namespace AlraNix.DTO
 
         public override bool Equals(object pObj)
         {
-            return Equals((ECRClerkConfigurationDTO)pObj);
+            return Equals(pObj as ECRClerkConfigurationDTO);
         }
 
         public bool Equals(ECRClerkConfigurationDTO pOther)
         {
-            if (Clerks.Count != pOther.Clerks.Count){return false;}
+            if (pOther == null){return false;}
+            if ((Clerks?.Count ?? 0) != (pOther.Clerks?.Count ?? 0)){return false;}
             if (ConfigurationName != pOther.ConfigurationName){return false;}
             if (DateTime != pOther.DateTime){return false;}
             if (ID != pOther.ID){return false;}
             if (IsCurrentConfiguration != pOther.IsCurrentConfiguration){return false;}
-            for (var i = 0; i < Clerks.Count; i++)
+            for (var i = 0; i < (Clerks?.Count ?? 0); i++)
             {
                 if (Clerks[i].Equals(pOther.Clerks[i])==false){return false;}
             }
@@ -73,8 +74,12 @@ namespace AlraNix.DTO
         public object Clone()
         {
             var res = new ECRClerkConfigurationDTO();
+            res.ID = ID;
+            res.ConfigurationName = ConfigurationName;
+            res.DateTime = DateTime;
+            res.IsCurrentConfiguration = IsCurrentConfiguration;
             res.Clerks = new List<ClerkDTO>();
-            foreach (var clerkDTO in Clerks)
+            foreach (var clerkDTO in Clerks ?? new List<ClerkDTO>())
             {
                 res.Clerks.Add(new ClerkDTO(clerkDTO, res));
             }

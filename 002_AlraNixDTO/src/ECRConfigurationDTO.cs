@@ -47,7 +47,7 @@ namespace AlraNix.DTO
         #region  Overrides
         public override bool Equals(object pObj)
         {
-            return Equals((ECRConfigurationDTO) pObj);
+            return Equals(pObj as ECRConfigurationDTO);
         }
 
         public bool Equals(ECRConfigurationDTO pOther)
@@ -56,11 +56,11 @@ namespace AlraNix.DTO
             if (ID != pOther.ID){return false;}
             if (IsCurrentConfiguration != pOther.IsCurrentConfiguration){return false;}
             if (ConfigurationName != pOther.ConfigurationName){return false;}
-            if (ClerkConfiguration.Equals(pOther.ClerkConfiguration)==false){return false;}
-            if (DepartmentConfiguration.Equals(pOther.DepartmentConfiguration) == false) { return false; }
-            if (LogoConfiguration.Equals(pOther.LogoConfiguration) == false) { return false; }
-            if (PLUConfiguration.Equals(pOther.PLUConfiguration) == false) { return false; }
-            if (SystemConfiguration.Equals(pOther.SystemConfiguration) == false) { return false; }
+            if (Equals(ClerkConfiguration, pOther.ClerkConfiguration)==false){return false;}
+            if (Equals(DepartmentConfiguration, pOther.DepartmentConfiguration) == false) { return false; }
+            if (Equals(LogoConfiguration, pOther.LogoConfiguration) == false) { return false; }
+            if (Equals(PLUConfiguration, pOther.PLUConfiguration) == false) { return false; }
+            if (Equals(SystemConfiguration, pOther.SystemConfiguration) == false) { return false; }
             return true;
         }
 

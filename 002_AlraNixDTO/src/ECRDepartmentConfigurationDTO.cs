@@ -46,11 +46,15 @@ namespace AlraNix.DTO
         #region  equality
         public override bool Equals(object pObj)
         {
-            return Equals((ECRDepartmentConfigurationDTO) pObj);
+            return Equals(pObj as ECRDepartmentConfigurationDTO);
         }
 
         public bool Equals(ECRDepartmentConfigurationDTO pOther)
         {
+            if (pOther == null)
+            {
+                return false;
+            }
             if (ConfigurationName != pOther.ConfigurationName)
             {
                 return false;
@@ -59,11 +63,11 @@ namespace AlraNix.DTO
             {
                 return false;
             }
-            if (Departments.Count != pOther.Departments.Count)
+            if ((Departments?.Count ?? 0) != (pOther.Departments?.Count ?? 0))
             {
                 return false;
             }
-            for (var i = 0; i < Departments.Count;i++ )
+            for (var i = 0; i < (Departments?.Count ?? 0);i++ )
             {
                 if (Departments[i].Equals(pOther.Departments[i]) == false)
                 {

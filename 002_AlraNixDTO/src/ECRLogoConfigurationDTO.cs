@@ -33,11 +33,13 @@ namespace AlraNix.DTO
 
         public override bool Equals(object pObj)
         {
-            return this.Equals((ECRLogoConfigurationDTO)pObj);
+            return this.Equals(pObj as ECRLogoConfigurationDTO);
         }
 
         public bool Equals(ECRLogoConfigurationDTO pOther)
         {
+            if (pOther == null)
+                return false;
             if (this.ConfigurationName != pOther.ConfigurationName)
                 return false;
             if (this.ID != pOther.ID)

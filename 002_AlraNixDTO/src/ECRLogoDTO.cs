@@ -36,6 +36,7 @@ namespace AlraNix.DTO
             Filename = pFilename;
             var imBmp = new Bitmap(pFilename);
             AsByteArray = ImageHelper.ConvertBitmapToByteArray(imBmp);
+            imBmp.Dispose();
         }
         public ECRLogoDTO()
         { }
@@ -43,11 +44,12 @@ namespace AlraNix.DTO
         #region  Equality
         public override bool Equals(object pObj)
         {
-           return Equals((ECRLogoDTO)pObj); 
+           return Equals(pObj as ECRLogoDTO); 
         }
 
         public bool Equals(ECRLogoDTO pOther)
         {
+            if (pOther == null) { return false; }
             if (ID != pOther.ID) { return false; }
             if (Filename != pOther.Filename) { return false; }
             return true;

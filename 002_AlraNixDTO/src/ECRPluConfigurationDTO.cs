@@ -38,16 +38,17 @@ namespace AlraNix.DTO
         #region  equalitay
         public override bool Equals(object obj)
         {
-            return Equals((ECRPLUConfigurationDTO) obj);
+            return Equals(obj as ECRPLUConfigurationDTO);
         }
 
         public bool Equals(ECRPLUConfigurationDTO pOther)
         {
+            if (pOther == null){return false;}
             if (ConfigurationName != pOther.ConfigurationName){return false;}
             if (ID != pOther.ID){return false;}
             if (IsCurrentConfiguration != pOther.IsCurrentConfiguration){return false;}
-            if (Plus.Count!=pOther.Plus.Count){return false;}
-            for (var i = 0; i < Plus.Count; i++)
+            if ((Plus?.Count ?? 0)!=(pOther.Plus?.Count ?? 0)){return false;}
+            for (var i = 0; i < (Plus?.Count ?? 0); i++)
             {
                 if (Plus[i].Equals(pOther.Plus[i])==false)
                 {

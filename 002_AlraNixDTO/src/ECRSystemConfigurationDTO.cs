@@ -550,11 +550,16 @@ namespace AlraNix.DTO
 
         public override bool Equals(Object pObj)
         {
-            return Equals((ECRSystemConfigurationDTO)pObj);
+            return Equals(pObj as ECRSystemConfigurationDTO);
         }
 
         public bool Equals(ECRSystemConfigurationDTO pOther)
         {
+            if (pOther == null)
+            {
+                return false;
+            }
+
             if (CalculationModePassword != pOther.CalculationModePassword)
             {
                 return false;

@@ -13,7 +13,7 @@ namespace AlraNix.DTO
         public Type Type
         {
             get { return Type.GetType(TypeAsString); }
-            set { TypeAsString = value.ToString(); }
+            set { TypeAsString = value.AssemblyQualifiedName; }
         }
         public string Name { get; set; }
         public object Value { get; set; }

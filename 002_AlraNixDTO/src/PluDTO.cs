@@ -271,16 +271,17 @@ namespace AlraNix.DTO
         #region  equality
         public override bool Equals(object pObj)
         {
-            return Equals((PluDTO) pObj);
+            return Equals(pObj as PluDTO);
         }
 
         public object Clone()
         {
-            return new PluDTO(this);
+            return new PluDTO(this) { BelongsToConfiguration = BelongsToConfiguration, BelongsToConfigurationID = BelongsToConfigurationID };
         }
 
         public bool Equals(PluDTO pOther)
         {
+            if (pOther == null) { return false; }
             if (DepartmentID != pOther.DepartmentID) { return false; }
             if (ID != pOther.ID) { return false; }
             if (Name != pOther.Name) { return false; }

@@ -21,13 +21,13 @@ namespace AlraNix.Helper
         {
             if (string.IsNullOrEmpty(pValue)){throw new ArgumentNullException("pValue");}
             if (IsNumeric(pValue)==false){ throw new ArgumentException("Value is not numeric");}
-            var number = int.Parse(pValue);
+            var number = double.Parse(pValue);
             return IsInRange(number,pI1,pI2);
         }
         public static bool IsInRange(double pValue, int pI1, int pI2)
         {
-            var number = Convert.ToInt32(pValue);
-            return IsInRange(number, pI1, pI2);
+            if (pI1 > pI2){ throw new ArgumentException("intervalborder 1 has to be smaller then intervalborder 2");}
+            return ((pValue <= pI2) && (pValue >= pI1));
         }
 
         public static bool HasMaxLength(string pValue, int pMax)
