@@ -86,5 +86,18 @@ namespace Tests
             dao.DeleteAll();
             Assert.Empty(dao.GetAll());
         }
+
+        /// <summary>every setting of a system template is a column, the three taxable-amount print settings too</summary>
+        [Fact]
+        public void SystemTemplateReadBackEqualsWhatWasStored()
+        {
+            var system = TestDataProvider.ECR120WithValidConfiguration.Configuration.SystemConfiguration;
+            system.TaxableAmountSplitPerRatePrintActivity = system.TotalTaxableAmountPrintActivity = system.TaxableAmountOutOfTaxSplitPerRatePrintActivity = ActiveInactive.Active;
+            var created = DaoFactory.Instance.ECRSystemConfiguration.Create(system);
+            using (var context = new EFContext())
+            {
+                Assert.True(created.Equals(context.SystemConfigurationTemplate.Single(s => s.ID == created.ID)));
+            }
+        }
     }
 }
