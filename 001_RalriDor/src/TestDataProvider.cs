@@ -360,7 +360,6 @@ namespace RalriDor
                 if (mCashRegister == null)
                 {
                     InitData();
-                    mCashRegister = SetRelations(mCashRegister);                 
                 }
                 return mCashRegister;
             }
