@@ -733,7 +733,7 @@ namespace RalriDor
                 Value = int.Parse(aRecord.PlainFields[0])
 
             };
-            JournalRecordFieldDTO depName = new JournalRecordFieldDTO()
+            JournalRecordFieldDTO pluName = new JournalRecordFieldDTO()
             {
                 BelongsToRecord = aRecord,
                 ID = 1,
@@ -779,7 +779,7 @@ namespace RalriDor
 
             };
             aRecord.TypedFields.Add(plu);
-            aRecord.TypedFields.Add(depName);
+            aRecord.TypedFields.Add(pluName);
             aRecord.TypedFields.Add(multi);
             aRecord.TypedFields.Add(unitPrice);
             aRecord.TypedFields.Add(gross);
