@@ -54,8 +54,8 @@ namespace PriroVo.Dao
         public ElectronicCashRegisterDTO GetByID(long pID)
         {
             var joined = from item in Context.CashRegister
-                         join bla in Context.Models on item.Model.ID equals bla.ID
-                         select new { item, bla };
+                         join model in Context.Models on item.Model.ID equals model.ID
+                         select new { item, model };
 
             var cregister = joined.Where(h => h.item.ID == pID).Select(h => h.item).FirstOrDefault();
 
@@ -122,7 +122,7 @@ namespace PriroVo.Dao
         public List<ElectronicCashRegisterDTO> GetAll()
         {
             var joined = from items in Context.CashRegister
-                            join bla in Context.Models on items.ECRModelKey equals bla.ID
+                            join model in Context.Models on items.ECRModelKey equals model.ID
                             select items;
 
 
