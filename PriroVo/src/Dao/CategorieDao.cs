@@ -131,8 +131,7 @@ namespace PriroVo.Dao
             var result = new List<CategorieDTO>();
             foreach (var item in pObjects)
             {
-                var ladGeatoer = this.Context.Categories.Add(item);
-                result.Add(ladGeatoer);
+                result.Add(this.Context.Categories.Add(item));
             }
             this.Context.SaveChanges();
             this.AllCategoryCache = null;
