@@ -239,18 +239,18 @@ namespace PriroVo.Dao
                 return pCategory;
             // by ID: categories of the same name each have their own descriptions, and a tracked category given the
             // descriptions of another one would take them over
-            var allDesi = (from item in this.Context.Categories
+            var descriptions = (from item in this.Context.Categories
                               where item.ID == pCategory.ID
                               select item.DatafieldDescriptions).FirstOrDefault();
 
-            if (allDesi == null)
+            if (descriptions == null)
                 return pCategory;
 
-            foreach (var item in allDesi)
+            foreach (var item in descriptions)
             {
               item.DatafieldDescription =  DaoFactory.Instance.DatafieldDescriptionDao.GetByID(item.DatafieldDescriptionID);
             }
-            pCategory.DatafieldDescriptions = allDesi;
+            pCategory.DatafieldDescriptions = descriptions;
 
 
 
