@@ -1,5 +1,4 @@
 using AlraNix.DTO;
-using WelnoRo.Helpers;
 using WelnoRo.ViewModel.Common;
 using WelnoRo.ViewModel.JournalViewer.CategoryFilter;
 using System;
