@@ -38,28 +38,28 @@ namespace WelnoRo.ViewModel {
             CashRegisterBrowser.SelectedCashRegisterChangedEvent += SelectedCashregisterChanged;
         }
 
-        private void SelectedCashregisterChanged(object pPsender, CashRegisterBrowserVM.SelectedCashRegisterChangedArgs pPargs) {
+        private void SelectedCashregisterChanged(object pSender, CashRegisterBrowserVM.SelectedCashRegisterChangedArgs pArgs) {
             if (ECRConfigurator == null)
                 return;
-            if (pPargs.Actual == null)
+            if (pArgs.Actual == null)
                 return;
             // A register without a filesystem path, or a hidden configurator, is skipped;
             // ChangeView loads the current selection anyway when the configurator is shown later.
-            if (string.IsNullOrEmpty(pPargs.Actual.FilesystemPath))
+            if (string.IsNullOrEmpty(pArgs.Actual.FilesystemPath))
                 return;
             if (ECRConfigurator.Visible != Visibility.Visible)
                 return;
-            ECRConfigurator.SetECR(pPargs.Actual);
+            ECRConfigurator.SetECR(pArgs.Actual);
         }
 
-        private void ChangeViewHandler(object pPsender, ElectronicCashRegisterVM.ChangeViewEventArgs pPargs) {
-            ChangeView(pPargs.ViewName);
+        private void ChangeViewHandler(object pSender, ElectronicCashRegisterVM.ChangeViewEventArgs pArgs) {
+            ChangeView(pArgs.ViewName);
         }
 
-        private void SelectedJournalsChanged(object pPsender, CashRegisterBrowserVM.SelectedJournalChangedEventArgs pPargs) {
+        private void SelectedJournalsChanged(object pSender, CashRegisterBrowserVM.SelectedJournalChangedEventArgs pArgs) {
             // The journal is set before the switch, so the viewer is already filled when it
             // becomes visible.
-            Viewer.SetJournal(pPargs.SelectedJournal);
+            Viewer.SetJournal(pArgs.SelectedJournal);
             ChangeView("JournalViewer");
         }
         #region Properties

@@ -82,9 +82,9 @@ namespace WelnoRo.ViewModel.JournalViewer
 
 		#endregion InitEventHandler
 
-		private void SelectedCategoryChanged(object pPsender, CategoryFilterVM.SelectedCategoryChangedEventArgs pPargs)
+		private void SelectedCategoryChanged(object pSender, CategoryFilterVM.SelectedCategoryChangedEventArgs pArgs)
 		{
-			this.CurrentJournal.FilterByCategory(pPargs.NewSelection);
+			this.CurrentJournal.FilterByCategory(pArgs.NewSelection);
 		}
 
 		#region Public methods

@@ -32,12 +32,12 @@ namespace WelnoRo.ViewModel.JournalViewer.CategoryFilter
 
         public event SelectedCategoryChangedEvent SelectedCategoryChanged;
 
-        public void InvokeSelectedCategoryChanged(SelectedCategoryChangedEventArgs pPargs)
+        public void InvokeSelectedCategoryChanged(SelectedCategoryChangedEventArgs pArgs)
         {
             SelectedCategoryChangedEvent handler = SelectedCategoryChanged;
             if (handler != null)
             {
-                handler(this, pPargs);
+                handler(this, pArgs);
             }
         }
 
