@@ -271,9 +271,9 @@ namespace WelnoRo.DataAccess
             return err.Count < 1;
         }
 
-        public List<string> ValidationClerk(ClerkDTO pToDataTransferObject)
+        public List<string> ValidationClerk(ClerkDTO pClerk)
         {
-            return ServiceFactory.Instance.ValidationService.ValidateClerk(pToDataTransferObject, new ElectronicCashRegisterDTO());
+            return ServiceFactory.Instance.ValidationService.ValidateClerk(pClerk, new ElectronicCashRegisterDTO());
         }
 
         public List<string> ValidationDepartment(DepartmentVM pVM)
@@ -332,9 +332,9 @@ namespace WelnoRo.DataAccess
             return ServiceFactory.Instance.ValidationService.ValidateLogo(dto, ecr);
         }
 
-        public bool SystemConfigurationNameExists(string pResult)
+        public bool SystemConfigurationNameExists(string pName)
         {
-            ECRSystemConfigurationDTO dto = ServiceFactory.Instance.TemplateService.GetSystemConfigurationByName(pResult);
+            ECRSystemConfigurationDTO dto = ServiceFactory.Instance.TemplateService.GetSystemConfigurationByName(pName);
             return dto != null;
         }
 
@@ -471,9 +471,9 @@ namespace WelnoRo.DataAccess
             ECRPLUConfigurationDTO dto = pConfig.ToDataTransferObject();
             ServiceFactory.Instance.TemplateService.DeleteConfigurationTemplate(dto);
         }
-        public void DeleteConfiguration(ECRSystemConfigurationVM pDepartmentConfiguration)
+        public void DeleteConfiguration(ECRSystemConfigurationVM pSystemConfiguration)
         {
-            ECRSystemConfigurationDTO dto = pDepartmentConfiguration.ToDataTransferObject();
+            ECRSystemConfigurationDTO dto = pSystemConfiguration.ToDataTransferObject();
             ServiceFactory.Instance.TemplateService.DeleteConfigurationTemplate(dto);
         }
 
