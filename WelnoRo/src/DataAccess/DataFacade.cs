@@ -253,9 +253,7 @@ namespace WelnoRo.DataAccess
                 dto.SystemConfiguration.IsCurrentConfiguration = true;
             }
 
-            var vm = new ECRConfigurationVM(dto);
-
-            return vm;
+            return new ECRConfigurationVM(dto);
         }
 
         public void ApplyConfiguration(string pPath, ElectronicCashRegisterVM pECR)
@@ -328,8 +326,7 @@ namespace WelnoRo.DataAccess
         public List<string> ValidationLogo(LogoVM pLogoVM)
         {
             ECRLogoDTO dto = pLogoVM.ToDataTransferObject();
-            ElectronicCashRegisterDTO ecr = new ElectronicCashRegisterDTO();
-            return ServiceFactory.Instance.ValidationService.ValidateLogo(dto, ecr);
+            return ServiceFactory.Instance.ValidationService.ValidateLogo(dto, new ElectronicCashRegisterDTO());
         }
 
         public bool SystemConfigurationNameExists(string pName)

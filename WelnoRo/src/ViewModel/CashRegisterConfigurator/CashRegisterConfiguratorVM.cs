@@ -37,8 +37,7 @@ namespace WelnoRo.ViewModel.CashRegisterConfigurator
             {
                 return false;
             }
-            bool ret = DataFacade.Instance.IsConfigurationValid(CurrentECR);
-            return ret;
+            return DataFacade.Instance.IsConfigurationValid(CurrentECR);
         }
         private void GenerateExecute(object pObj)
         {
