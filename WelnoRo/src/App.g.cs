@@ -46,9 +46,9 @@ namespace WelnoRo {
                 return true;
 
             }
-            catch (Exception hi)
+            catch (Exception ex)
             {
-                Console.WriteLine(hi.Message);
+                Console.WriteLine(ex.Message);
                 return false;
             }
         }

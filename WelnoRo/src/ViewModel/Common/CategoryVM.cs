@@ -145,8 +145,8 @@ namespace WelnoRo.ViewModel.Common {
             // bindings to Children see the change as collection notifications; a null list throws
             // at the foreach after the clear has already run.
             Children.Clear();
-            foreach (CategoryVM tmp in pList) {
-                Children.Add(tmp);
+            foreach (CategoryVM child in pList) {
+                Children.Add(child);
             }
         }
         #endregion
