@@ -253,9 +253,7 @@ namespace WelnoRo.DataAccess
                 dto.SystemConfiguration.IsCurrentConfiguration = true;
             }
 
-            var vm = new ECRConfigurationVM(dto);
-
-            return vm;
+            return new ECRConfigurationVM(dto);
         }
 
         public void ApplyConfiguration(string pPath, ElectronicCashRegisterVM pECR)
@@ -271,9 +269,9 @@ namespace WelnoRo.DataAccess
             return err.Count < 1;
         }
 
-        public List<string> ValidationClerk(ClerkDTO pToDataTransferObject)
+        public List<string> ValidationClerk(ClerkDTO pClerk)
         {
-            return ServiceFactory.Instance.ValidationService.ValidateClerk(pToDataTransferObject, new ElectronicCashRegisterDTO());
+            return ServiceFactory.Instance.ValidationService.ValidateClerk(pClerk, new ElectronicCashRegisterDTO());
         }
 
         public List<string> ValidationDepartment(DepartmentVM pVM)
@@ -328,13 +326,12 @@ namespace WelnoRo.DataAccess
         public List<string> ValidationLogo(LogoVM pLogoVM)
         {
             ECRLogoDTO dto = pLogoVM.ToDataTransferObject();
-            ElectronicCashRegisterDTO ecr = new ElectronicCashRegisterDTO();
-            return ServiceFactory.Instance.ValidationService.ValidateLogo(dto, ecr);
+            return ServiceFactory.Instance.ValidationService.ValidateLogo(dto, new ElectronicCashRegisterDTO());
         }
 
-        public bool SystemConfigurationNameExists(string pResult)
+        public bool SystemConfigurationNameExists(string pName)
         {
-            ECRSystemConfigurationDTO dto = ServiceFactory.Instance.TemplateService.GetSystemConfigurationByName(pResult);
+            ECRSystemConfigurationDTO dto = ServiceFactory.Instance.TemplateService.GetSystemConfigurationByName(pName);
             return dto != null;
         }
 
@@ -471,9 +468,9 @@ namespace WelnoRo.DataAccess
             ECRPLUConfigurationDTO dto = pConfig.ToDataTransferObject();
             ServiceFactory.Instance.TemplateService.DeleteConfigurationTemplate(dto);
         }
-        public void DeleteConfiguration(ECRSystemConfigurationVM pDepartmentConfiguration)
+        public void DeleteConfiguration(ECRSystemConfigurationVM pSystemConfiguration)
         {
-            ECRSystemConfigurationDTO dto = pDepartmentConfiguration.ToDataTransferObject();
+            ECRSystemConfigurationDTO dto = pSystemConfiguration.ToDataTransferObject();
             ServiceFactory.Instance.TemplateService.DeleteConfigurationTemplate(dto);
         }
 
