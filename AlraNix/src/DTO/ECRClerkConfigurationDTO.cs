@@ -39,16 +39,16 @@ namespace AlraNix.DTO
 
         public override string ToString()
         {
-            int camcount = 0;
+            int clerkCount = 0;
             if (Clerks != null)
             {
-                camcount = Clerks.Count;
+                clerkCount = Clerks.Count;
             }
             if (string.IsNullOrEmpty(ConfigurationName)==false)
             {
-                return ConfigurationName + " amount " + camcount;
+                return ConfigurationName + " amount " + clerkCount;
             }
-            return "no name. amount " + camcount;
+            return "no name. amount " + clerkCount;
         }
 
         public override bool Equals(object pObj)
