@@ -8,8 +8,7 @@ namespace AlraNix.Helper
         public static bool IsNumeric(string pString)
         {
             double test;
-            bool isNumeric = double.TryParse(pString, out test);
-            return (isNumeric);
+            return double.TryParse(pString, out test);
         }
 
         public static bool IsInRange(int pValue, int pI1, int pI2)
