@@ -240,8 +240,8 @@ namespace PriroVo.Dao
             // by ID: categories of the same name each have their own descriptions, and a tracked category given the
             // descriptions of another one would take them over
             var descriptions = (from item in this.Context.Categories
-                              where item.ID == pCategory.ID
-                              select item.DatafieldDescriptions).FirstOrDefault();
+                                   where item.ID == pCategory.ID
+                                   select item.DatafieldDescriptions).FirstOrDefault();
 
             if (descriptions == null)
                 return pCategory;
