@@ -168,58 +168,58 @@ namespace ObmeTra.Service
             systemConfiguration.PrinterFontSize = BinaryHelper.GetBitOfByteArray(source, 2, 2) ? FontSize.SmallSize : FontSize.NormalSize;
             systemConfiguration.ElectronicJournalPrintMode = BinaryHelper.GetBitOfByteArray(source, 2, 3) ? NormalCompressed.Compressed : NormalCompressed.Normal;
             var DP = BinaryHelper.GetByteAsInteger(source, 4);
-            if (DP == (int)PlusMinus.Plus)
+            if (DP == (int)DecimalPointPosition.X)
             {
                 systemConfiguration.DecimalPointPosition = DecimalPointPosition.X;
             }
-            else if (DP == (int)PlusMinus.Minus)
+            else if (DP == (int)DecimalPointPosition.Xx)
             {
                 systemConfiguration.DecimalPointPosition = DecimalPointPosition.Xx;
             }
-            else if (DP == 2)
+            else if (DP == (int)DecimalPointPosition.Xxx)
             {
                 systemConfiguration.DecimalPointPosition = DecimalPointPosition.Xxx;
             }
-            else if (DP == 3)
+            else if (DP == (int)DecimalPointPosition.Xxxx)
             {
                 systemConfiguration.DecimalPointPosition = DecimalPointPosition.Xxxx;
             }
             var TC = BinaryHelper.GetByteAsInteger(source, 5);
-            if (TC == 0)
+            if (TC == (int)TaxCalculationMode.None)
             {
                 systemConfiguration.TaxCalculationMode = TaxCalculationMode.None;
             }
-            else if (TC == (int)PlusMinus.Minus)
+            else if (TC == (int)TaxCalculationMode.AddOnTax)
             {
                 systemConfiguration.TaxCalculationMode = TaxCalculationMode.AddOnTax;
             }
-            else if (TC == 2)
+            else if (TC == (int)TaxCalculationMode.VATCalculation)
             {
                 systemConfiguration.TaxCalculationMode = TaxCalculationMode.VATCalculation;
             }
             var FR = BinaryHelper.GetByteAsInteger(source, 6);
-            if (FR == 0)
+            if (FR == (int)FractionRoundingMode.RoundDown)
             {
                 systemConfiguration.FractionRoundingMode = FractionRoundingMode.RoundDown;
             }
-            else if (FR == 1)
+            else if (FR == (int)FractionRoundingMode.RoundOff)
             {
                 systemConfiguration.FractionRoundingMode = FractionRoundingMode.RoundOff;
             }
-            else if (FR == 2)
+            else if (FR == (int)FractionRoundingMode.RoundUp)
             {
                 systemConfiguration.FractionRoundingMode = FractionRoundingMode.RoundUp;
             }
             var ER = BinaryHelper.GetByteAsInteger(source, 7);
-            if (ER == 0)
+            if (ER == (int)EuropeanRoundingMode.NoEuropeanRounding)
             {
                 systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.NoEuropeanRounding;
             }
-            else if (ER == 1)
+            else if (ER == (int)EuropeanRoundingMode.SwitzerlandRounding)
             {
                 systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.SwitzerlandRounding;
             }
-            else if (ER == 2)
+            else if (ER == (int)EuropeanRoundingMode.DanishRounding)
             {
                 systemConfiguration.EuropeanRoundingMode = EuropeanRoundingMode.DanishRounding;
             }
