@@ -404,7 +404,7 @@ namespace ObmeTra.Service
             var FromToPriceRange = new Range(14, 17);
             var LastRange = new Range(17, 17);
 
-            var taxConfiguration = new List<DepartmentDTO>();
+            var departmentList = new List<DepartmentDTO>();
 
             var currentIndex = 0;
             var departmentDTO = new DepartmentDTO();
@@ -448,7 +448,7 @@ namespace ObmeTra.Service
                     departmentDTO.Price = Convert.ToInt32(currentPrice);
                     currentPrice = "";
 
-                    taxConfiguration.Add(departmentDTO);
+                    departmentList.Add(departmentDTO);
                     departmentDTO = new DepartmentDTO();
                 }
                 else
@@ -458,7 +458,7 @@ namespace ObmeTra.Service
             }
 
 
-            var result = new ECRDepartmentConfigurationDTO { Departments = taxConfiguration };
+            var result = new ECRDepartmentConfigurationDTO { Departments = departmentList };
 
             return result;
         }
@@ -480,10 +480,10 @@ namespace ObmeTra.Service
             var pluDTO = new PluDTO();
             var currentPLUID = 1;
             var currentPrice = "";
-            foreach (var cchar in source)
+            foreach (var currentByte in source)
             {
-                var currentChar = ConvertHelper.ByteToAsciiChar(cchar);
-                var hexValue = ConvertHelper.ByteToHexadecimal(cchar);
+                var currentChar = ConvertHelper.ByteToAsciiChar(currentByte);
+                var hexValue = ConvertHelper.ByteToHexadecimal(currentByte);
                 var decValue = ConvertHelper.HexadecimalToDecimal(hexValue);
 
                 if (FromToNameRange.IsInRange(currentIndex))
@@ -688,48 +688,48 @@ namespace ObmeTra.Service
 
             content[15] = ConvertHelper.BitArrayToByte(new BitArray(8, false)); // Should be 0
 
-            var odd = pSystemConfiguration.TaxRate1.Rate;
-            var convOdd = ConvertHelper.StringToSize(odd.ToString(), 8, "0", true);
-            var convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
+            var taxRate1 = pSystemConfiguration.TaxRate1.Rate;
+            var sizedNumber = ConvertHelper.StringToSize(taxRate1.ToString(), 8, "0", true);
+            var convContent = ConvertHelper.StringToByteArray(sizedNumber, ByteEncoding.Number);
             WriteToContent(content, 16, convContent);
 
-            var even = pSystemConfiguration.TaxRate2.Rate;
-            convOdd = ConvertHelper.StringToSize(even.ToString(), 8, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
+            var taxRate2 = pSystemConfiguration.TaxRate2.Rate;
+            sizedNumber = ConvertHelper.StringToSize(taxRate2.ToString(), 8, "0", true);
+            convContent = ConvertHelper.StringToByteArray(sizedNumber, ByteEncoding.Number);
             WriteToContent(content, 20, convContent);
 
-            var h1 = pSystemConfiguration.TaxRate3.Rate;
-            convOdd = ConvertHelper.StringToSize(h1.ToString(), 8, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
+            var taxRate3 = pSystemConfiguration.TaxRate3.Rate;
+            sizedNumber = ConvertHelper.StringToSize(taxRate3.ToString(), 8, "0", true);
+            convContent = ConvertHelper.StringToByteArray(sizedNumber, ByteEncoding.Number);
             WriteToContent(content, 24, convContent);
 
-            var h2 = pSystemConfiguration.TaxRate4.Rate;
-            convOdd = ConvertHelper.StringToSize(h2.ToString(), 8, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
+            var taxRate4 = pSystemConfiguration.TaxRate4.Rate;
+            sizedNumber = ConvertHelper.StringToSize(taxRate4.ToString(), 8, "0", true);
+            convContent = ConvertHelper.StringToByteArray(sizedNumber, ByteEncoding.Number);
             WriteToContent(content, 28, convContent);
 
             // Pluspreis 1
             var pp1 = pSystemConfiguration.PlusMinus1Price;
-            convOdd = ConvertHelper.StringToSize(pp1.ToString(), 8, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
+            sizedNumber = ConvertHelper.StringToSize(pp1.ToString(), 8, "0", true);
+            convContent = ConvertHelper.StringToByteArray(sizedNumber, ByteEncoding.Number);
             WriteToContent(content, 32, convContent);
 
             // Pluspreis 2
             var pp2 = pSystemConfiguration.PlusMinus2Price;
-            convOdd = ConvertHelper.StringToSize(pp2.ToString(), 8, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
+            sizedNumber = ConvertHelper.StringToSize(pp2.ToString(), 8, "0", true);
+            convContent = ConvertHelper.StringToByteArray(sizedNumber, ByteEncoding.Number);
             WriteToContent(content, 36, convContent);
 
 
 
             // Percent1
             var p1 = pSystemConfiguration.Percent1Rate;
-            convOdd = ConvertHelper.StringToSize(p1.ToString(), 4, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
+            sizedNumber = ConvertHelper.StringToSize(p1.ToString(), 4, "0", true);
+            convContent = ConvertHelper.StringToByteArray(sizedNumber, ByteEncoding.Number);
             WriteToContent(content, 40, convContent);
             var p2 = pSystemConfiguration.Percent2Rate;
-            convOdd = ConvertHelper.StringToSize(p2.ToString(), 4, "0", true);
-            convContent = ConvertHelper.StringToByteArray(convOdd, ByteEncoding.Number);
+            sizedNumber = ConvertHelper.StringToSize(p2.ToString(), 4, "0", true);
+            convContent = ConvertHelper.StringToByteArray(sizedNumber, ByteEncoding.Number);
             WriteToContent(content, 42, convContent);
 
             // Calc mode key password
@@ -823,20 +823,20 @@ namespace ObmeTra.Service
             return pFromByte;
         }
 
-        private byte[] ECR120ForeignCurrencyToByteArray(ForeignCurrencyDTO pForeigCurrency1)
+        private byte[] ECR120ForeignCurrencyToByteArray(ForeignCurrencyDTO pForeignCurrency)
         {
-            var convName = ConvertHelper.StringToByteArray(pForeigCurrency1.Name, 10);
+            var convName = ConvertHelper.StringToByteArray(pForeignCurrency.Name, 10);
 
-            var tempValue = pForeigCurrency1.DecimalPointCurrency;
+            var tempValue = pForeignCurrency.DecimalPointCurrency;
             var convDecCurrencyTemp = ConvertHelper.StringToSize(tempValue.ToString(), 2, "0", true);
             var convDecCurrency = ConvertHelper.StringToByteArrayNative(convDecCurrencyTemp)[0];
 
-            tempValue = pForeigCurrency1.DecimalPointReturn;
+            tempValue = pForeignCurrency.DecimalPointReturn;
             var convDecReturnTemp = ConvertHelper.StringToSize(tempValue.ToString(), 2, "0", true);
             var convDecReturn = ConvertHelper.StringToByteArrayNative(convDecReturnTemp)[0];
 
 
-            var tempStringRate = ConvertHelper.StringToSize(pForeigCurrency1.Rate.ToString(), 8, "0", true);
+            var tempStringRate = ConvertHelper.StringToSize(pForeignCurrency.Rate.ToString(), 8, "0", true);
             var convRate = ConvertHelper.StringToByteArray(tempStringRate, ByteEncoding.Number);
 
             var result = new byte[16];
@@ -888,10 +888,10 @@ namespace ObmeTra.Service
             {
                 using (var binaryWriter = new BinaryWriter(tempFileStream))
                 {
-                    foreach (var currentPlu in pECRDepartmentConfiguration.Departments)
+                    foreach (var currentDepartment in pECRDepartmentConfiguration.Departments)
                     {
                         // ProgrammName
-                        var progName = ConvertHelper.StringToSize(currentPlu.Name, 12, " ", false);
+                        var progName = ConvertHelper.StringToSize(currentDepartment.Name, 12, " ", false);
                         var progNameByte = ConvertHelper.StringToByteArray(progName, default(ByteEncoding));
                         binaryWriter.Write(progNameByte);
 
@@ -899,20 +899,20 @@ namespace ObmeTra.Service
                         // DataOption 1
                         byte dataOption = 0;
 
-                        if (currentPlu.NormalSingle == NormalSingle.Single) dataOption = BinaryHelper.SetBit(dataOption, 0);
-                        if (currentPlu.PositiveNegative == PositiveNegative.Negative) dataOption = BinaryHelper.SetBit(dataOption, 1);
+                        if (currentDepartment.NormalSingle == NormalSingle.Single) dataOption = BinaryHelper.SetBit(dataOption, 0);
+                        if (currentDepartment.PositiveNegative == PositiveNegative.Negative) dataOption = BinaryHelper.SetBit(dataOption, 1);
 
                         binaryWriter.Write(dataOption);
 
                         // Taxmethod
-                        var tempHexStr = currentPlu.TaxID.ToString();
+                        var tempHexStr = currentDepartment.TaxID.ToString();
                         var tempDecStr = ConvertHelper.HexadecimalToDecimal(tempHexStr).ToString();
                         var tempdec2Hex = Convert.ToByte(tempDecStr);
                         binaryWriter.Write(tempdec2Hex);
 
 
                         // Preis
-                        var tempPP1Str = currentPlu.Price.ToString().Replace(",", "");
+                        var tempPP1Str = currentDepartment.Price.ToString().Replace(",", "");
                         tempPP1Str = StringHelper.ReverseString(tempPP1Str);
                         tempPP1Str = ConvertHelper.StringToSize(tempPP1Str, 8, "0", false);
                         var posonecon = tempPP1Str.Substring(0, 2);
@@ -1071,12 +1071,12 @@ namespace ObmeTra.Service
                         // PinCode
                         currentClerk.Pin = ConvertHelper.StringToSize(currentClerk.Pin, 3, "0", true);
                         var pos1Con = currentClerk.Pin.Substring(1, 2);
-                        var pos2Byte = "0" + currentClerk.Pin.Substring(0, 1);
+                        var pos2Con = "0" + currentClerk.Pin.Substring(0, 1);
                         pos1Con = ConvertHelper.HexadecimalToDecimal(pos1Con).ToString();
                         var pos1Byte = Convert.ToByte(pos1Con);
-                        var posByte = Convert.ToByte(pos2Byte);
+                        var pos2Byte = Convert.ToByte(pos2Con);
                         binaryWriter.Write(pos1Byte);
-                        binaryWriter.Write(posByte);
+                        binaryWriter.Write(pos2Byte);
                     }
                     binaryWriter.Close();
                 }
