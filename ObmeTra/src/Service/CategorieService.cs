@@ -306,11 +306,11 @@ namespace ObmeTra.Service
                 {
                     return pCategories[0];
                 }
-                foreach (CategorieDTO CategorieDTO in pCategories)
+                foreach (CategorieDTO categorie in pCategories)
                 {
-                    if (CategorieDTO.CategoryType == CategoryType.RootCategory)
+                    if (categorie.CategoryType == CategoryType.RootCategory)
                     {
-                        CategorieDTO root = SetParentReferencesOfChildren(CategorieDTO);
+                        CategorieDTO root = SetParentReferencesOfChildren(categorie);
                         return root;
                     }
                 }
@@ -370,21 +370,21 @@ namespace ObmeTra.Service
                 List<CategorieDTO> cats = new List<CategorieDTO> { GetRoot() };
                 foreach (CategorieDTO categorieDto in cats)
                 {
-                    CategorieDTO result1 = SearchByP1P2Recursive(categorieDto, pP1, CategoryType.P1_Range);
-                    if (result1 == null) return GetUnknownCategorieByKategorie(DaoFactory.Instance.CategorieDao.GetRoot());
+                    CategorieDTO p1RangeCategorie = SearchByP1P2Recursive(categorieDto, pP1, CategoryType.P1_Range);
+                    if (p1RangeCategorie == null) return GetUnknownCategorieByKategorie(DaoFactory.Instance.CategorieDao.GetRoot());
 
-                    CategorieDTO result2 = SearchByP1P2Recursive(result1, pP1, CategoryType.P1);
-                    if (result2 == null) return GetUnknownCategorieByKategorie(result1);
+                    CategorieDTO p1Categorie = SearchByP1P2Recursive(p1RangeCategorie, pP1, CategoryType.P1);
+                    if (p1Categorie == null) return GetUnknownCategorieByKategorie(p1RangeCategorie);
 
-                    CategorieDTO result3 = SearchByP1P2Recursive(result2, pP2, CategoryType.P2_Range);
-                    if (result3 == null)
+                    CategorieDTO p2Categorie = SearchByP1P2Recursive(p1Categorie, pP2, CategoryType.P2_Range);
+                    if (p2Categorie == null)
                     {
-                        result3 = GetHeaderCategory(result2);
-                        if (result3 == null || (result3.PRange.HexFrom != pP2))
-                            return GetUnknownCategorieByKategorie(result2);
+                        p2Categorie = GetHeaderCategory(p1Categorie);
+                        if (p2Categorie == null || (p2Categorie.PRange.HexFrom != pP2))
+                            return GetUnknownCategorieByKategorie(p1Categorie);
                     }
 
-                    return result3;
+                    return p2Categorie;
                 }
                 CategorieDTO root = DaoFactory.Instance.CategorieDao.GetRoot();
                 return GetUnknownCategorieByKategorie(root);
@@ -504,27 +504,27 @@ namespace ObmeTra.Service
                 throw;
             }
         }
-        private CategorieDTO GetUnknownCategorieByKategorie(CategorieDTO pCat1)
+        private CategorieDTO GetUnknownCategorieByKategorie(CategorieDTO pCategorie)
         {
             try
             {
                 Log.Info("Trying to fetch unknown categorie");
-                if (pCat1 == null)
+                if (pCategorie == null)
                 {
-                    throw new ArgumentNullException("pCat1");
+                    throw new ArgumentNullException("pCategorie");
                 }
-                if (pCat1.Children == null || pCat1.Children.Count < 1)
+                if (pCategorie.Children == null || pCategorie.Children.Count < 1)
                 {
                     throw new ArgumentException("Categorie has no children");
                 }
-                foreach (CategorieDTO pat2 in pCat1.Children)
+                foreach (CategorieDTO child in pCategorie.Children)
                 {
-                    if (pat2.CategoryType == CategoryType.UnknownCategory)
+                    if (child.CategoryType == CategoryType.UnknownCategory)
                     {
-                        return pat2;
+                        return child;
                     }
                 }
-                throw new Exception("UnknownCategorie of " + pCat1.Name + " not found. Please check your model");
+                throw new Exception("UnknownCategorie of " + pCategorie.Name + " not found. Please check your model");
             }
             catch (Exception ex)
             {
