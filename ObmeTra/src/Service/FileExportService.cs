@@ -196,7 +196,7 @@ namespace ObmeTra.Service
 
             //Journal auf export Zeitraum filtern
             var journalToExport = FilterJournal(pParameter, mergedJournal);
-            journalToExport.Receipts = journalToExport.Receipts.Select(receipt => receipt).OrderBy(pQ => pQ.ReceiptNumber).ToList(); // Sortiere nach Receiptnumber aufsteigend.
+            journalToExport.Receipts = journalToExport.Receipts.Select(receipt => receipt).OrderBy(pReceipt => pReceipt.ReceiptNumber).ToList(); // Sortiere nach Receiptnumber aufsteigend.
 
             return journalToExport;
         }
@@ -405,7 +405,7 @@ namespace ObmeTra.Service
             doc.Add(seperator);
             doc.Add(Chunk.Newline);
 
-            var dateForm = FormatDate(pParameter.DateFrom);
+            var dateFrom = FormatDate(pParameter.DateFrom);
             var dateTo = FormatDate(pParameter.DateTo);
 
             pExportedJournal = ServiceFactory.Instance.JournalValidationService.CheckProgressionInReceiptNumbers(pExportedJournal);
@@ -452,7 +452,7 @@ namespace ObmeTra.Service
             if (pParameter.FilterType == FilterType.ByDate)
             {
                 filterTable.AddCell("Ausgewählter Zeitraum");
-                filterTable.AddCell(dateForm + " - " + dateTo);
+                filterTable.AddCell(dateFrom + " - " + dateTo);
             }
             else if (pParameter.FilterType == FilterType.ByBonNumber)
             {
@@ -494,8 +494,8 @@ namespace ObmeTra.Service
             filesTable.AddCell("Originaldaten aus der Kasse. Kann wieder in das konvertierungstool zurückgeladen werden");
             foreach (var file in pExportedFiles)
             {
-                string documentation = "";
-                string title2 = "";
+                string fileName = "";
+                string description = "";
                 if (file.DirectoryName != null)
                 {
                     if (file.DirectoryName.Contains("Binarys") || file.DirectoryName.Contains("TXT"))
@@ -505,34 +505,34 @@ namespace ObmeTra.Service
 
                     if (file.Extension == ".dtd")
                     {
-                        title2 = "XML-Definition für index.xml";
+                        description = "XML-Definition für index.xml";
                     }
                     else if (file.Extension == ".xml")
                     {
-                        title2 = "Metainformationen zu den Journaldateien";
+                        description = "Metainformationen zu den Journaldateien";
                     }
                     else if (file.Name == FILENAME_P1_P2_DEFINITIONS)
                     {
-                        title2 = "Vollständige Beschreibungen der P1 / P2 Kodierungen";
+                        description = "Vollständige Beschreibungen der P1 / P2 Kodierungen";
                     }
                     else if (file.Name == FILENAME_BON_POSITIONS)
                     {
-                        title2 = "Positionen der einzelnen Bons";
+                        description = "Positionen der einzelnen Bons";
                     }
                     else if (file.Name == FILENAME_BON_HEADER)
                     {
-                        title2 = "Daten auf Bon-Ebene";
+                        description = "Daten auf Bon-Ebene";
                     }
 
-                    documentation = file.Name;
+                    fileName = file.Name;
                 }
                 else
                 {
-                    documentation = file.Name;
+                    fileName = file.Name;
                 }
 
-                filesTable.AddCell(documentation);
-                filesTable.AddCell(title2);
+                filesTable.AddCell(fileName);
+                filesTable.AddCell(description);
             }
             doc.Add(filesTable);
 
@@ -542,9 +542,9 @@ namespace ObmeTra.Service
             return new FileInfo(filepath);
         }
 
-        private string FormatDate(DateTime pDateTo)
+        private string FormatDate(DateTime pDate)
         {
-            return pDateTo.Date.ToShortDateString();
+            return pDate.Date.ToShortDateString();
         }
 
         private FileInfo IDEAExportBonHeader(List<ReceiptDTO> pReceipts, string pExportDir)
@@ -559,7 +559,7 @@ namespace ObmeTra.Service
 
             var bonIdInternal = 1;
             var headerCategorie = ServiceFactory.Instance.CategorieService.GetHeaderCategory(Manufacturer.Gallalia);
-            string p1 = headerCategorie.PRange.HexFrom;
+            string headerP2 = headerCategorie.PRange.HexFrom;
 
             foreach (var receipt in pReceipts)
             {
@@ -575,8 +575,8 @@ namespace ObmeTra.Service
                 var mitarbeiter_id = receipt.ClerkID.ToString();
                 var mitarbeiter_name = receipt.ClerkName;
                 var bon_zeit = receipt.DateTime.TimeOfDay.ToString().Substring(0, 8);
-                var p2 = receipt.Categorie.PRange.HexFrom;
-                var mapping = p1;
+                var p1 = receipt.Categorie.PRange.HexFrom;
+                var p2 = headerP2;
                 var umsatz_brutto_0 = ServiceFactory.Instance.ReceiptService.GetGrossAmountByTaxRate(receipt, 0);
                 var umsatz_brutto_7 = ServiceFactory.Instance.ReceiptService.GetGrossAmountByTaxRate(receipt, 7);
                 var umsatz_brutto_19 = ServiceFactory.Instance.ReceiptService.GetGrossAmountByTaxRate(receipt, 19);
@@ -631,8 +631,8 @@ namespace ObmeTra.Service
 
                 var txt = bon_id + ";" +
                           bon_typ + ";" +
+                          p1 + ";" +
                           p2 + ";" +
-                          mapping + ";" +
                           category + ";" +
                           kass_dat + ";" +
                           bon_nr + ";" +
@@ -692,7 +692,7 @@ namespace ObmeTra.Service
                         var ges_br = GetGross(jr);
                         var st_proz = GetTaxRate(jr);
 
-                        var np = bon_id + ";" +
+                        var line = bon_id + ";" +
                                  p1 + ";" +
                                  p2 + ";" +
                                  record_type + ";" +
@@ -705,7 +705,7 @@ namespace ObmeTra.Service
                                  ges_br + ";" +
                                  st_proz + "\n";
 
-                        FileHelper.Append(filepath, np);
+                        FileHelper.Append(filepath, line);
 
 
 
@@ -998,8 +998,7 @@ namespace ObmeTra.Service
 
             foreach (var field in pRecord.PlainFields ?? new List<string>())
             {
-                var value = field;
-                value = field.Replace(".", ",");
+                var value = field.Replace(".", ",");
                 fieldLine = fieldLine + ";" + value;
             }
             return fieldLine;
@@ -1023,29 +1022,29 @@ namespace ObmeTra.Service
 
         private string IDEAGetTableDescriptionFile()
         {
-            string dtd = FileHelper.ReadFileAsString("Service/ExportTemplates/index.xml");
-            dtd = dtd.Replace("{DATE}", DateTime.Now.Date.ToShortDateString());
-            dtd = dtd.Replace("{CDNUMBER}", "1");
-            dtd = dtd.Replace("{FILENAME_POSITIONS}", FILENAME_BON_POSITIONS);
-            dtd = dtd.Replace("{COLUMNDELIMITER}", COLUMN_DELIMITER);
-            dtd = dtd.Replace("{RECORDDELIMITER}", RECORD_DELIMITER);
-            dtd = dtd.Replace("{FILENAME_BONHEADER}", FILENAME_BON_HEADER);
-            dtd = dtd.Replace("{FILENAME_REPORTS}", FILENAME_REPORT);
-            dtd = dtd.Replace("{FILENAME_PROGRAMMINGDATA}", FILENAME_PROGRAMMING_DATA);
-            dtd = dtd.Replace("{FILENAME_SERVICE}", FILENAME_SERVICE);
+            string tableDescription = FileHelper.ReadFileAsString("Service/ExportTemplates/index.xml");
+            tableDescription = tableDescription.Replace("{DATE}", DateTime.Now.Date.ToShortDateString());
+            tableDescription = tableDescription.Replace("{CDNUMBER}", "1");
+            tableDescription = tableDescription.Replace("{FILENAME_POSITIONS}", FILENAME_BON_POSITIONS);
+            tableDescription = tableDescription.Replace("{COLUMNDELIMITER}", COLUMN_DELIMITER);
+            tableDescription = tableDescription.Replace("{RECORDDELIMITER}", RECORD_DELIMITER);
+            tableDescription = tableDescription.Replace("{FILENAME_BONHEADER}", FILENAME_BON_HEADER);
+            tableDescription = tableDescription.Replace("{FILENAME_REPORTS}", FILENAME_REPORT);
+            tableDescription = tableDescription.Replace("{FILENAME_PROGRAMMINGDATA}", FILENAME_PROGRAMMING_DATA);
+            tableDescription = tableDescription.Replace("{FILENAME_SERVICE}", FILENAME_SERVICE);
 
-            dtd = dtd.Replace("{FILENAME_BONALL}", FILENAME_BON_ALL);
-            dtd = dtd.Replace("{FILENAME_BON}", FILENAME_BON);
+            tableDescription = tableDescription.Replace("{FILENAME_BONALL}", FILENAME_BON_ALL);
+            tableDescription = tableDescription.Replace("{FILENAME_BON}", FILENAME_BON);
 
-            dtd = dtd.Replace("{DECIMAL_SYMBOL}", DECIMAL_SYMBOL);
+            tableDescription = tableDescription.Replace("{DECIMAL_SYMBOL}", DECIMAL_SYMBOL);
             var version = ConfigurationManager.AppSettings.Get("Version");
-            dtd = dtd.Replace("{SoftwareVersion}", version);
-            dtd = dtd.Replace("{ApplicationName}", "MultiData-Management-Suite");
+            tableDescription = tableDescription.Replace("{SoftwareVersion}", version);
+            tableDescription = tableDescription.Replace("{ApplicationName}", "MultiData-Management-Suite");
 
-            dtd = dtd.Replace("{FILENAME_P1P2Definitions}", FILENAME_P1_P2_DEFINITIONS);
+            tableDescription = tableDescription.Replace("{FILENAME_P1P2Definitions}", FILENAME_P1_P2_DEFINITIONS);
 
-            dtd = dtd.Replace("{RECORDDELIMITER_ASTEXT}", RECORD_DELIMITER_ASTEXT);
-            return dtd;
+            tableDescription = tableDescription.Replace("{RECORDDELIMITER_ASTEXT}", RECORD_DELIMITER_ASTEXT);
+            return tableDescription;
         }
 
         #endregion
