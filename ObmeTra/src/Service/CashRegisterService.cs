@@ -36,17 +36,17 @@ namespace ObmeTra.Service
         public List<ElectronicCashRegisterDTO> GetAll()
         {
             Log.Info("Trying to fetch all ECR");
-            List<ElectronicCashRegisterDTO> temp = new List<ElectronicCashRegisterDTO>();
+            List<ElectronicCashRegisterDTO> registers = new List<ElectronicCashRegisterDTO>();
             try
             {
-                temp = DaoFactory.Instance.CashRegisterDao.GetAll();
-                temp = this.SetRelations(temp);
-                return temp;
+                registers = DaoFactory.Instance.CashRegisterDao.GetAll();
+                registers = this.SetRelations(registers);
+                return registers;
             }
             catch (Exception ex)
             {
                 Log.Error("Fetching of all ECR failed", ex);
-                return temp;
+                return registers;
             }
 
         }

@@ -68,8 +68,7 @@ namespace ObmeTra.Service
             IEnumerable <CategorieDTO> categories = this.CategoryNamesToCategoryDTOs(pCategoryNames);
             foreach (CategorieDTO c in categories)
             {
-                List<ReceiptDTO> temp = this.FilterReceiptsByCategory(c, pReceipts);
-                result.AddRange(temp);
+                result.AddRange(this.FilterReceiptsByCategory(c, pReceipts));
             }
             result = (from receipt in result.Distinct() select receipt into sorted orderby sorted.ReceiptNumber select sorted).ToList();            
             return result;
@@ -77,9 +76,9 @@ namespace ObmeTra.Service
 
         public List<ReceiptDTO> FilterReceiptsByCategoryName(String pName, List<ReceiptDTO> pReceipts)
         {
-            List<String> temp = new List<string>();
-            temp.Add(pName);
-            return this.FilterReceiptsByCategoryNames(temp, pReceipts);
+            List<String> names = new List<string>();
+            names.Add(pName);
+            return this.FilterReceiptsByCategoryNames(names, pReceipts);
         }
 
         #region Helper
@@ -100,10 +99,10 @@ namespace ObmeTra.Service
             List<CategorieDTO> result = new List<CategorieDTO>();
             foreach (String s in pNames)
             {
-                CategorieDTO temp = ServiceFactory.Instance.CategorieService.GetByName(s);
-                if (temp != null)
+                CategorieDTO categorie = ServiceFactory.Instance.CategorieService.GetByName(s);
+                if (categorie != null)
                 {
-                    result.Add(temp);
+                    result.Add(categorie);
                 }
             }
             return result;

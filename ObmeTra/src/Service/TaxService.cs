@@ -43,13 +43,13 @@ namespace ObmeTra.Service
         /// </summary>
         private double GetTaxRateFromJournalConfigurationSettings(JournalDTO pJournal, int pTaxID, DateTime pFromDate)
         {
-            List<ReceiptDTO> temp = ServiceFactory.Instance.FilterService.FilterReceiptsByCategoryName("taxrate setting", pJournal.Receipts);
+            List<ReceiptDTO> taxRateReceipts = ServiceFactory.Instance.FilterService.FilterReceiptsByCategoryName("taxrate setting", pJournal.Receipts);
 
-            if (temp != null)
+            if (taxRateReceipts != null)
             {
-                temp = (from items in temp orderby items.DateTime descending select items).ToList();
+                taxRateReceipts = (from items in taxRateReceipts orderby items.DateTime descending select items).ToList();
                 String requiredTaxIDName = "Tax Rate " + pTaxID;
-                foreach (ReceiptDTO rec in temp)
+                foreach (ReceiptDTO rec in taxRateReceipts)
                 {
                     if (rec.DateTime < pFromDate)
                     {
