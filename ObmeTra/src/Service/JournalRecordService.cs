@@ -20,17 +20,17 @@ namespace ObmeTra.Service
         /// <summary>
         /// a record of the journal: its category resolved by P1/P2, its fields named and typed as the category describes them
         /// </summary>
-        public JournalRecordDTO CreateRecord(List<string> pDataFields, string p2, string p1)
+        public JournalRecordDTO CreateRecord(List<string> pDataFields, string pP2, string pP1)
         {
-            CategorieDTO categorie = ServiceFactory.Instance.CategorieService.Resolve(p1, p2, Manufacturer.Gallalia);
+            CategorieDTO categorie = ServiceFactory.Instance.CategorieService.Resolve(pP1, pP2, Manufacturer.Gallalia);
             categorie = ServiceFactory.Instance.CategorieService.GetFieldDefinitions(categorie);
             var descriptions = (categorie.DatafieldDescriptions ?? new List<DatafieldDescriptionOrderDTO>())
                 .OrderBy(pDescription => pDescription.Position).ToList();
 
             var record = new JournalRecordDTO
             {
-                P1 = p1,
-                P2 = p2,
+                P1 = pP1,
+                P2 = pP2,
                 PlainFields = pDataFields,
                 Categorie = categorie,
                 TypedFields = new List<JournalRecordFieldDTO>()

@@ -6,7 +6,7 @@ namespace ObmeTra.Service.ServiceContract
   internal interface IJournalRecordService {
    #region methods
 
-   JournalRecordDTO CreateRecord(List<string> pDataFields, string p2, string p1);
+   JournalRecordDTO CreateRecord(List<string> pDataFields, string pP2, string pP1);
 
    List<JournalRecordDTO> FilterUnknownCategories(List<JournalRecordDTO> pRecords);
 
