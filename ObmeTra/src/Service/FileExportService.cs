@@ -693,17 +693,17 @@ namespace ObmeTra.Service
                         var st_proz = GetTaxRate(jr);
 
                         var line = bon_id + ";" +
-                                 p1 + ";" +
-                                 p2 + ";" +
-                                 record_type + ";" +
-                                 boniPos + ";" +
-                                 art_nr + ";" +
-                                 warengr + ";" +
-                                 postext + ";" +
-                                 menge + ";" +
-                                 stk_br + ";" +
-                                 ges_br + ";" +
-                                 st_proz + "\n";
+                                   p1 + ";" +
+                                   p2 + ";" +
+                                   record_type + ";" +
+                                   boniPos + ";" +
+                                   art_nr + ";" +
+                                   warengr + ";" +
+                                   postext + ";" +
+                                   menge + ";" +
+                                   stk_br + ";" +
+                                   ges_br + ";" +
+                                   st_proz + "\n";
 
                         FileHelper.Append(filepath, line);
 
